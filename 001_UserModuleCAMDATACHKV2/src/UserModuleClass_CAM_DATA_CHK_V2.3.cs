@@ -1,9 +1,6 @@
 using System;
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
-using Crestron.Logos.SplusLibrary.CrestronThread;
-using Crestron.SimplSharp.Ssh;
-using Crestron.SimplSharp.Ssh.Common;
 namespace UserModule_CAM_DATA_CHK_V2
 {
     public partial class UserModuleClass_CAM_DATA_CHK_V2 : SplusObject

@@ -86,7 +86,7 @@ namespace UserModule_CAM_DATA_CHK_V2
         /// S is the poll step. 1 arms a cycle, 2 to 9 each send one query, and 10 ends the cycle.
         /// Any other value, including the initial 0, is reset to 1.
         /// </summary>
-        ushort S = 0;
+        uint S = 0;
         ushort STOP_OK = 0;
         ushort DATA1 = 0;
         ushort DAY_NIGHT_MODE_DATA = 0;
