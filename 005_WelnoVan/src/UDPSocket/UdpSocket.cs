@@ -6,4 +6,10 @@ namespace UDPSocket {
     /// failure.
     /// </summary>
     public delegate void OnErrorDelegate(object sender, OnErrorArgs Args);
+
+    public class OnErrorArgs : System.EventArgs
+    {
+        public string Message { get; private set; }
+        public OnErrorArgs(string sMessage) { Message = sMessage; }
+    }
 }

@@ -1,10 +1,17 @@
 namespace WelnoVan
 {
     using Crestron.SimplSharp;                          	// For Basic SIMPL# Classes
-    using Crestron.SimplSharpPro;                       	// For Basic SIMPL#Pro classes
-    using Crestron.SimplSharp.CrestronXmlLinq;
     using System;
 
+    /// <summary>
+    /// One message and the address of the device it goes to or came from.
+    /// </summary>
+    public class RaiseArgs : EventArgs
+    {
+        public string Message { get; private set; }
+        public IPAddress IPAddress { get; private set; }
+        public RaiseArgs(string sMessage, IPAddress sIPAddress) { Message = sMessage; IPAddress = sIPAddress; }
+    }
     /// <summary>
     /// Raises Event to every current subscriber; a Listener hooked up through Subscribe passes each
     /// message on as its own Response.

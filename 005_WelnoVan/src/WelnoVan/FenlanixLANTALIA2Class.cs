@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Crestron.SimplSharp;
-using Crestron.SimplSharp.Scheduler;
-using Crestron.SimplSharp.Cryptography;
 using Crestron.SimplSharp.CrestronSockets;
-using Crestron.SimplSharp.CrestronIO;
-using Crestron.SimplSharp.CrestronXml;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -107,7 +103,7 @@ namespace WelnoVan
 			subLANTALIA2.Add (this.gsIPAddress, LANTALIA2Publisher);
 			
 			// The value 4 registered here matches the publisher index read in Subscribe.
-			FenlanixClass.ModuleList.Add(this.gsIPAddress, 4);	
+			FenlanixClass.Register(this.gsIPAddress, 4, LANTALIA2Publisher);
 			
 			SetSubscriptions ();
 		}
@@ -172,6 +168,7 @@ namespace WelnoVan
 			try {
 				// Any exception below, including one from a message that is not JSON, ends in the
 				// catch at the bottom. It is logged and no event is raised.
+				gsReceiveBuffer = sData;
 				JObject inpObject = JObject.Parse (sData);
 				if (inpObject ["osc"] != null) {
 					// An init message is treated as the device starting over. The one-second pause
@@ -199,7 +196,7 @@ namespace WelnoVan
 									CustomSocketOSCError.Invoke (this, new EventArgs ());
 								}
 							}
-							else if (inpObject ["osc"] ["error"] [0] ["device"] ["identity"] ["product"] != null)	{
+							else if (inpObject ["osc"] ["error"] [0] ["device"] ["identity"]?["product"] != null)	{
 								if ((int)inpObject ["osc"] ["error"] [0] ["device"] ["identity"] ["product"] [0] == 310) {					
 									SendData (cmdGetDeviceIdentityProduct);
 								} else if ((int)inpObject ["osc"] ["error"] [0] ["device"] ["identity"] ["product"] [0] == 404) {
@@ -260,7 +257,7 @@ namespace WelnoVan
 									CustomSocketOSCError.Invoke (this, new EventArgs ());
 								}
 							}
-							else if (inpObject ["osc"] ["error"] [0] ["audio"] ["equalizer"]["preset"] != null) {
+							else if (inpObject ["osc"] ["error"] [0] ["audio"] ["equalizer"]?["preset"] != null) {
 								if ((int)inpObject ["osc"] ["error"] [0] ["audio"] ["equalizer"]["preset"] [0] == 310) {					
 									SendData (cmdSubAudioEquPreset);
 								} else if ((int)inpObject ["osc"] ["error"] [0] ["audio"] ["equalizer"]["preset"] [0] == 404) {
@@ -274,7 +271,7 @@ namespace WelnoVan
 									CustomSocketOSCError.Invoke (this, new EventArgs ());
 								}
 							}
-							else if (inpObject ["osc"] ["error"] [0] ["audio"] ["equalizer"]["custom"] != null) {
+							else if (inpObject ["osc"] ["error"] [0] ["audio"] ["equalizer"]?["custom"] != null) {
 								if ((int)inpObject ["osc"] ["error"] [0] ["audio"] ["equalizer"]["custom"] [0] == 310) {					
 									SendData (cmdSubAudioEQLevels);
 								} else if ((int)inpObject ["osc"] ["error"] [0] ["audio"] ["equalizer"]["custom"] [0] == 404) {
@@ -294,7 +291,7 @@ namespace WelnoVan
 									CustomSocketOSCError.Invoke (this, new EventArgs ());
 								}
 							}
-							else if (inpObject ["osc"] ["error"] [0] ["audio"] ["out1"]["attenuation"] != null) {
+							else if (inpObject ["osc"] ["error"] [0] ["audio"] ["out1"]?["attenuation"] != null) {
 								if ((int)inpObject ["osc"] ["error"] [0] ["audio"] ["out1"]["attenuation"] [0] == 310) {					
 									SendData (cmdSubAudioAttenuation);
 								} else if ((int)inpObject ["osc"] ["error"] [0] ["audio"] ["out1"]["attenuation"] [0] == 404) {
@@ -320,7 +317,7 @@ namespace WelnoVan
 							}
 						}
 						else if (inpObject ["osc"] ["error"] [0] ["m"] != null) {																
-							if (inpObject ["osc"] ["error"] [0] ["m"] ["beam"] ["elevation"] != null) {
+							if (inpObject ["osc"] ["error"] [0] ["m"] ["beam"]?["elevation"] != null) {
 								if ((int)inpObject ["osc"] ["error"] [0] ["m"] ["beam"] ["elevation"] [0] == 310) {					
 									SendData (cmdSubBeamElevation);
 								} else if ((int)inpObject ["osc"] ["error"] [0] ["m"] ["beam"] ["elevation"] [0] == 404) {
@@ -332,7 +329,7 @@ namespace WelnoVan
 									CustomSocketOSCError.Invoke (this, new EventArgs ());
 								}
 							}
-							else if (inpObject ["osc"] ["error"] [0] ["m"] ["beam"] ["azimuth"] != null) {
+							else if (inpObject ["osc"] ["error"] [0] ["m"] ["beam"]?["azimuth"] != null) {
 								if ((int)inpObject ["osc"] ["error"] [0] ["m"] ["beam"] ["azimuth"] [0] == 310) {					
 									SendData (cmdSubBeamAzimuth);
 								} else if ((int)inpObject ["osc"] ["error"] [0] ["m"] ["beam"] ["azimuth"] [0] == 404) {
@@ -362,11 +359,11 @@ namespace WelnoVan
 								}
 							}
 						}
-						else if (inpObject ["osc"] ["error"] [0] ["osc"] ["state"]["subscribe"] != null) {		
+						else if (inpObject ["osc"] ["error"] [0] ["osc"]?["state"]?["subscribe"] != null) {		
 							// Element 1 is the text of the rejected command when it is present.
 							// Both branches require a positive code; a zero or negative code
 							// raises nothing.
-							if ((int)inpObject ["osc"] ["error"] [0] ["osc"] ["state"]["subscribe"] [0] > 0 && (string)inpObject ["osc"] ["error"] [0] ["osc"] ["state"]["subscribe"] [1] != null) {
+							if ((int)inpObject ["osc"] ["error"] [0] ["osc"] ["state"]["subscribe"] [0] > 0 && inpObject ["osc"] ["error"] [0] ["osc"] ["state"]["subscribe"].Count () > 1 && (string)inpObject ["osc"] ["error"] [0] ["osc"] ["state"]["subscribe"] [1] != null) {
 								OSCError = 
 									"Error #" 
 									+ Convert.ToString ((int)inpObject ["osc"] ["error"] [0] ["osc"] ["state"]["subscribe"] [0]) 
@@ -406,7 +403,7 @@ namespace WelnoVan
 							CustomSocketLEDBrightness.Invoke (this, new EventArgs ());
 						}
 					}
-					else if (inpObject ["device"] ["identity"] ["product"] != null) {
+					else if (inpObject ["device"] ["identity"]?["product"] != null) {
 						this.gsDeviceIdentityProduct = (string)inpObject ["device"] ["identity"] ["product"];						
 						CustomSocketDeviceIdentityProduct.Invoke (this, new EventArgs ());
 					}

@@ -1,6 +1,5 @@
 using System;
 using Crestron.SimplSharp;
-using Crestron.SimplSharp.Reflection;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
@@ -316,7 +315,7 @@ namespace WelnoVan
 			// The dictionary is static and shared by all instances. Calling Init a second time
 			// with the same address throws, and subscriptions do not start.
 			subMCR.Add(gsIPAddress, MCRPublisher);
-			FenlanixClass.ModuleList.Add(gsIPAddress, 2);
+			FenlanixClass.Register(gsIPAddress, 2, MCRPublisher);
 			// Polling starts from Init. The Listener subscription is separate, so feedback only
 			// arrives after Subscribe is called.
 			SetSubscriptions();
@@ -393,6 +392,7 @@ namespace WelnoVan
 		{
 		    try
 		    {
+		        gsReceiveBuffer = sData;
 		        JObject jDataFeedback = JObject.Parse(sData);
 		        if (jDataFeedback["osc"] != null)
 		        {

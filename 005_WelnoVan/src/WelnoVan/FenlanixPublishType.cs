@@ -1,7 +1,6 @@
 using UDPSocket;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Crestron.SimplSharp.WebScripting;
 using Crestron.SimplSharp;
 
 namespace WelnoVan
