@@ -281,10 +281,10 @@ namespace UserModule_GALVAVEX
             __context__.SourceCodeLine = 151;
             // Both bounds are inclusive. For example, the reset limits of 20..70 accept elevations
             // 20 and 70.
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (_SplusNVRAM.ELE >= _SplusNVRAM.ELE_MIN[ I ] )  ) ) && Functions.TestForTrue ( Functions.BoolToInt (_SplusNVRAM.ELE <= _SplusNVRAM.ELE_MAX[ I ] )  ) )  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (_SplusNVRAM.ELE >= _SplusNVRAM.ELE_MIN[ I ] )  ) && Functions.TestForTrue ( Functions.BoolToInt (_SplusNVRAM.ELE <= _SplusNVRAM.ELE_MAX[ I ] )  ) ) )  ) ) 
                 {
                 __context__.SourceCodeLine = 153;
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (_SplusNVRAM.AZI >= _SplusNVRAM.AZI_MIN[ I ] )  ) ) && Functions.TestForTrue ( Functions.BoolToInt (_SplusNVRAM.AZI <= _SplusNVRAM.AZI_MAX[ I ] )  ) )  ) ) 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (_SplusNVRAM.AZI >= _SplusNVRAM.AZI_MIN[ I ] )  ) && Functions.TestForTrue ( Functions.BoolToInt (_SplusNVRAM.AZI <= _SplusNVRAM.AZI_MAX[ I ] )  ) ) )  ) ) 
                     {
                     __context__.SourceCodeLine = 155;
                     // A hit on a new zone starts a settle cycle. A hit on the current zone only
@@ -329,10 +329,10 @@ namespace UserModule_GALVAVEX
     object I_ZONES_USED_OnChange_0 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             __context__.SourceCodeLine = 185;
@@ -364,7 +364,7 @@ namespace UserModule_GALVAVEX
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -375,10 +375,10 @@ namespace UserModule_GALVAVEX
 object HOMEMAX_OnChange_1 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             __context__.SourceCodeLine = 203;
@@ -387,7 +387,7 @@ object HOMEMAX_OnChange_1 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -398,10 +398,10 @@ object HOMEMAX_OnChange_1 ( Object __EventInfo__ )
 object STABIWAITTIME_OnChange_2 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             __context__.SourceCodeLine = 208;
@@ -410,7 +410,7 @@ object STABIWAITTIME_OnChange_2 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -421,10 +421,10 @@ object STABIWAITTIME_OnChange_2 ( Object __EventInfo__ )
 object SILENTWAITTIME_OnChange_3 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             __context__.SourceCodeLine = 213;
@@ -433,7 +433,7 @@ object SILENTWAITTIME_OnChange_3 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -445,10 +445,10 @@ object SILENTWAITTIME_OnChange_3 ( Object __EventInfo__ )
 object I_AZI_MI_OnChange_4 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             ushort I = 0;
@@ -464,7 +464,7 @@ object I_AZI_MI_OnChange_4 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -472,10 +472,10 @@ object I_AZI_MI_OnChange_4 ( Object __EventInfo__ )
 object I_AZI_MA_OnChange_5 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             ushort I = 0;
@@ -491,7 +491,7 @@ object I_AZI_MA_OnChange_5 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -499,10 +499,10 @@ object I_AZI_MA_OnChange_5 ( Object __EventInfo__ )
 object I_ELE_MI_OnChange_6 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             ushort I = 0;
@@ -518,7 +518,7 @@ object I_ELE_MI_OnChange_6 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -526,10 +526,10 @@ object I_ELE_MI_OnChange_6 ( Object __EventInfo__ )
 object I_ELE_MA_OnChange_7 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             ushort I = 0;
@@ -545,7 +545,7 @@ object I_ELE_MA_OnChange_7 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -557,10 +557,10 @@ object I_ELE_MA_OnChange_7 ( Object __EventInfo__ )
 object I_LEVEL_OnChange_8 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             __context__.SourceCodeLine = 252;
@@ -628,7 +628,7 @@ object I_LEVEL_OnChange_8 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -703,10 +703,10 @@ public void WAITSILENT_CallbackFn( object stateInfo )
     object I_LEVELMIN_OnChange_9 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             __context__.SourceCodeLine = 307;
@@ -729,7 +729,7 @@ public void WAITSILENT_CallbackFn( object stateInfo )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -742,10 +742,10 @@ public void WAITSILENT_CallbackFn( object stateInfo )
 object I_ZONE_OnChange_10 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             __context__.SourceCodeLine = 320;
@@ -774,7 +774,7 @@ object I_ZONE_OnChange_10 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -786,10 +786,10 @@ object I_ZONE_OnChange_10 ( Object __EventInfo__ )
 object I_FAR_END_ACTIV_OnPush_11 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             __context__.SourceCodeLine = 336;
@@ -800,7 +800,7 @@ object I_FAR_END_ACTIV_OnPush_11 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -812,10 +812,10 @@ object I_FAR_END_ACTIV_OnPush_11 ( Object __EventInfo__ )
 object I_FAR_END_ACTIV_OnRelease_12 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             __context__.SourceCodeLine = 342;
@@ -824,7 +824,7 @@ object I_FAR_END_ACTIV_OnRelease_12 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }
@@ -835,10 +835,10 @@ object I_FAR_END_ACTIV_OnRelease_12 ( Object __EventInfo__ )
 object I_RESET_OnPush_13 ( Object __EventInfo__ )
     
         { 
+        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
+            SplusExecutionContext __context__ = SplusThreadStartCode(__eventInfo__);
             
             
             ushort I = 0;
@@ -875,7 +875,7 @@ object I_RESET_OnPush_13 ( Object __EventInfo__ )
             
         }
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        finally { ObjectFinallyHandler( __eventInfo__ ); }
         return this;
         
     }

@@ -85,11 +85,13 @@ namespace Crestron.Logos.SplusObjects
     {
         private readonly SplusObject owner;
         private ushort value;
+        private bool driven;
         public DigitalOutput(uint join, SplusObject owner) { this.owner = owner; }
+        /// <summary>The first write is a change (the output starts undriven); later ones only when the value differs.</summary>
         public int Value
         {
             get { return value; }
-            set { ushort v = (ushort)(value != 0 ? 1 : 0); if (v == this.value) return; this.value = v; owner.NotifyOutput(this, v); }
+            set { ushort v = (ushort)(value != 0 ? 1 : 0); if (driven && v == this.value) return; driven = true; this.value = v; owner.NotifyOutput(this, v); }
         }
     }
 
@@ -98,11 +100,12 @@ namespace Crestron.Logos.SplusObjects
     {
         private readonly SplusObject owner;
         private ushort value;
+        private bool driven;
         public AnalogOutput(uint join, SplusObject owner) { this.owner = owner; }
         public int Value
         {
             get { return value; }
-            set { ushort v = (ushort)value; if (v == this.value) return; this.value = v; owner.NotifyOutput(this, v); }
+            set { ushort v = (ushort)value; if (driven && v == this.value) return; driven = true; this.value = v; owner.NotifyOutput(this, v); }
         }
         public ushort UshortValue { get { return value; } }
     }
