@@ -44,7 +44,7 @@ namespace Tests
         {
             ModuleHost host = Start("IP 1", "RS422 1", "GET_STATUS 1");
             Assert.Equal(new[] { Ptz("#D1"), "#D1\\r" }, Sent(host, 2).Take(2));
-            Assert.Equal(new[] { "1" }, host.Values("GET_STATUS_BUSY"));
+            Assert.Equal(new[] { "0", "1" }, host.Values("GET_STATUS_BUSY"));
         }
 
         [Fact]
@@ -59,7 +59,7 @@ namespace Tests
                 Assert.True(ip.WaitFor("CAM_TX$", steps[i, 1]), steps[i, 1]);
             }
             ip.Set("CAM_RX$", "OBP:96");
-            Assert.True(ip.WaitFor("GET_STATUS_BUSY", "0"));
+            Assert.True(SpinWait.SpinUntil(() => ip.Values("GET_STATUS_BUSY").Count == 3, 3000));
             Assert.Equal(new[] { "1", "1" }, new[] { ip.Values("FOCUS_AUTO_SET").Single(), ip.Values("BRIGHTNESS_AUTO").Single() });
             foreach (string data in new[] { "R_GAIN_DATA", "B_GAIN_DATA", "R_PED_DATA", "B_PED_DATA" })
                 Assert.Equal(new[] { "32700" }, ip.Values(data));
@@ -83,7 +83,7 @@ namespace Tests
             Assert.True(host.WaitFor("GET_STATUS_BUSY", "1"));
             Release(host, "GET_STATUS");
             host.Set("GET_STATUS", "1");
-            Assert.True(host.WaitFor("GET_STATUS_BUSY", "0", 8000));
+            Assert.True(SpinWait.SpinUntil(() => host.Values("GET_STATUS_BUSY").Count == 3, 8000));
             Assert.InRange(watch.Elapsed.TotalSeconds, 5.5, 8);
             Assert.Equal(new[] { Ptz("#D1"), Ptz("#D1") }, host.Values("CAM_TX$"));
         }

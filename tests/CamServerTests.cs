@@ -38,10 +38,12 @@ namespace Tests
             System.Threading.Thread.Sleep(200);
             Assert.Empty(host.Values("FOCUS_AUTO_SET"));
             host.Set("IP", "1");
-            foreach (string reply in new[] { "d11", "d31", "d61" }) host.Apply("CAM_RX$ " + reply);
-            Assert.True(host.WaitFor("DAY_NIGHT_MODE", "1"));
-            Assert.True(host.WaitFor("FOCUS_AUTO_SET", "1"));
-            Assert.True(host.WaitFor("BRIGHTNESS_AUTO", "1"));
+            string[,] replies = { { "d11", "FOCUS_AUTO_SET" }, { "d31", "BRIGHTNESS_AUTO" }, { "d61", "DAY_NIGHT_MODE" } };
+            for (int i = 0; i < 3; i++)
+            {
+                host.Set("CAM_RX$", replies[i, 0]);
+                Assert.True(host.WaitFor(replies[i, 1], "1"));
+            }
             host.Set("CAM_RX$", "d10");
             Assert.True(host.WaitFor("FOCUS_AUTO_SET", "0"));
         }
