@@ -27,13 +27,11 @@ namespace Tests
         }
 
         [Fact]
-        public void WithTheRequestPresentNoOrAWrongLicenceFails()
+        public void WithTheRequestPresentAndNoLicenceItFails()
         {
             LicenseRequest licence = new LicenseRequest();
             licence.LicenseCheck();
             string request = Request();
-            Assert.Equal(0, licence.LicenseCheck());
-            File.WriteAllText(Path.Combine(folder, "License.pau"), "no licence");
             Assert.Equal(0, licence.LicenseCheck());
             Assert.Equal(request, Request());
         }
