@@ -432,7 +432,7 @@ namespace WelnoVan
 		                            CustomSocketOSCError(this, new EventArgs());
 		                        }
 		                    }
-		                    else if (jDataFeedback["osc"]["error"][0]["device"]["identity"]["product"] != null)
+		                    else if (jDataFeedback["osc"]["error"][0]["device"]["identity"]?["product"] != null)
 		                    {
 		                        if ((int) jDataFeedback["osc"]["error"][0]["device"]["identity"]["product"][0] == 310)
 		                        {
@@ -516,7 +516,7 @@ namespace WelnoVan
                                 //RX1
 		                    if (jDataFeedback["osc"]["error"][0]["audio"]["rx1"] != null)
 		                    {
-		                        if (jDataFeedback["osc"]["error"][0]["audio"]["rx1"]["equalizer"]["preset"] != null)
+		                        if (jDataFeedback["osc"]["error"][0]["audio"]["rx1"]["equalizer"]?["preset"] != null)
 		                        {
 		                            if ((int) jDataFeedback["osc"]["error"][0]["audio"]["rx1"]["equalizer"]["preset"][0] ==
 		                                310)
@@ -544,7 +544,7 @@ namespace WelnoVan
 		                            }
 		                        }
 		                        else if (
-		                            jDataFeedback["osc"]["error"][0]["audio"]["rx1"]["equalizer"]["custom"] != null)
+		                            jDataFeedback["osc"]["error"][0]["audio"]["rx1"]["equalizer"]?["custom"] != null)
 		                        {
 		                            if (
 		                                (int) jDataFeedback["osc"]["error"][0]["audio"]["rx1"]["equalizer"]["custom"][0] ==
@@ -597,7 +597,7 @@ namespace WelnoVan
                             //RX2
 		                    if (jDataFeedback["osc"]["error"][0]["audio"]["rx2"] != null)
 		                    {
-		                        if (jDataFeedback["osc"]["error"][0]["audio"]["rx2"]["equalizer"]["preset"] != null)
+		                        if (jDataFeedback["osc"]["error"][0]["audio"]["rx2"]["equalizer"]?["preset"] != null)
 		                        {
 		                            if ((int) jDataFeedback["osc"]["error"][0]["audio"]["rx2"]["equalizer"]["preset"][0] ==
 		                                310)
@@ -623,7 +623,7 @@ namespace WelnoVan
 		                            }
 		                        }
 		                        else if (
-		                            jDataFeedback["osc"]["error"][0]["audio"]["rx2"]["equalizer"]["custom"] != null)
+		                            jDataFeedback["osc"]["error"][0]["audio"]["rx2"]["equalizer"]?["custom"] != null)
 		                        {
 		                            if (
 		                                (int) jDataFeedback["osc"]["error"][0]["audio"]["rx2"]["equalizer"]["custom"][0] ==
@@ -676,7 +676,7 @@ namespace WelnoVan
                             //RX3
 		                    if (jDataFeedback["osc"]["error"][0]["audio"]["rx3"] != null)
 		                    {
-		                        if (jDataFeedback["osc"]["error"][0]["audio"]["rx3"]["equalizer"]["preset"] != null)
+		                        if (jDataFeedback["osc"]["error"][0]["audio"]["rx3"]["equalizer"]?["preset"] != null)
 		                        {
 		                            if ((int) jDataFeedback["osc"]["error"][0]["audio"]["rx3"]["equalizer"]["preset"][0] ==
 		                                310)
@@ -702,7 +702,7 @@ namespace WelnoVan
 		                            }
 		                        }
 		                        else if (
-		                            jDataFeedback["osc"]["error"][0]["audio"]["rx3"]["equalizer"]["custom"] != null)
+		                            jDataFeedback["osc"]["error"][0]["audio"]["rx3"]["equalizer"]?["custom"] != null)
 		                        {
 		                            if (
 		                                (int) jDataFeedback["osc"]["error"][0]["audio"]["rx3"]["equalizer"]["custom"][0] ==
@@ -755,7 +755,7 @@ namespace WelnoVan
                             //RX4
 		                    if (jDataFeedback["osc"]["error"][0]["audio"]["rx4"] != null)
 		                    {
-		                        if (jDataFeedback["osc"]["error"][0]["audio"]["rx4"]["equalizer"]["preset"] != null)
+		                        if (jDataFeedback["osc"]["error"][0]["audio"]["rx4"]["equalizer"]?["preset"] != null)
 		                        {
 		                            if ((int) jDataFeedback["osc"]["error"][0]["audio"]["rx4"]["equalizer"]["preset"][0] ==
 		                                310)
@@ -781,7 +781,7 @@ namespace WelnoVan
 		                            }
 		                        }
 		                        else if (
-		                            jDataFeedback["osc"]["error"][0]["audio"]["rx4"]["equalizer"]["custom"] != null)
+		                            jDataFeedback["osc"]["error"][0]["audio"]["rx4"]["equalizer"]?["custom"] != null)
 		                        {
 		                            if (
 		                                (int) jDataFeedback["osc"]["error"][0]["audio"]["rx4"]["equalizer"]["custom"][0] ==
@@ -837,7 +837,7 @@ namespace WelnoVan
 		                else if (jDataFeedback["osc"]["error"][0]["m"] != null)
 		                {
                                 //Mixer
-		                    if (jDataFeedback["osc"]["error"][0]["m"]["mixer"]["level"] != null)
+		                    if (jDataFeedback["osc"]["error"][0]["m"]["mixer"]?["level"] != null)
 		                    {
 		                        if ((int) jDataFeedback["osc"]["error"][0]["m"]["mixer"]["level"][0] == 310)
 		                        {
@@ -856,7 +856,7 @@ namespace WelnoVan
 		                        }
 		                    }
                                 //RX1
-                            else if (jDataFeedback["osc"]["error"][0]["m"]["rx1"]["level"] != null)
+                            else if (jDataFeedback["osc"]["error"][0]["m"]["rx1"]?["level"] != null)
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["m"]["rx1"]["level"][0] == 310)
                                 {
@@ -874,7 +874,7 @@ namespace WelnoVan
                                 }
                             }
                                 //RX2
-                            else if (jDataFeedback["osc"]["error"][0]["m"]["rx2"]["level"] != null)
+                            else if (jDataFeedback["osc"]["error"][0]["m"]["rx2"]?["level"] != null)
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["m"]["rx2"]["level"][0] == 310)
                                 {
@@ -892,7 +892,7 @@ namespace WelnoVan
                                 }
                             }
                                 //RX3
-                            else if (jDataFeedback["osc"]["error"][0]["m"]["rx3"]["level"] != null)
+                            else if (jDataFeedback["osc"]["error"][0]["m"]["rx3"]?["level"] != null)
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["m"]["rx3"]["level"][0] == 310)
                                 {
@@ -977,37 +977,37 @@ namespace WelnoVan
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
-                            else if (jDataFeedback["osc"]["error"][0]["rx1"]["signal"] != null)
+                            else if (jDataFeedback["osc"]["error"][0]["rx1"]["rf_quality"] != null)
                             {
-                                if ((int)jDataFeedback["osc"]["error"][0]["rx1"]["signal"][0] == 310)
+                                if ((int)jDataFeedback["osc"]["error"][0]["rx1"]["rf_quality"][0] == 310)
                                 {
                                     SendData(cmdSubRX1RFSignal);
                                 }
-                                else if ((int)jDataFeedback["osc"]["error"][0]["rx1"]["signal"][0] == 404)
+                                else if ((int)jDataFeedback["osc"]["error"][0]["rx1"]["rf_quality"][0] == 404)
                                 {
                                     gnRXRFSignal[0] = 0;
                                     CustomSocketRX1RFSignal(this, new EventArgs());
                                 }
                                 else
                                 {
-                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx1"]["signal"][0]);
+                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx1"]["rf_quality"][0]);
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
                             else if (jDataFeedback["osc"]["error"][0]["rx1"]["pair"] != null)
                             {
-                                if ((int)jDataFeedback["osc"]["error"][0]["rx1"]["pair"][0] == 310)
+                                if ((int)jDataFeedback["osc"]["error"][0]["rx1"]["pair"]["enable"][0] == 310)
                                 {
                                     SendData(cmdSubRX1Pairing);
                                 }
-                                else if ((int)jDataFeedback["osc"]["error"][0]["rx1"]["pair"][0] == 404)
+                                else if ((int)jDataFeedback["osc"]["error"][0]["rx1"]["pair"]["enable"][0] == 404)
                                 {
                                     gnRXPairing[0] = 0;
                                     CustomSocketRX1Pairing(this, new EventArgs());
                                 }
                                 else
                                 {
-                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx1"]["pair"][0]);
+                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx1"]["pair"]["enable"][0]);
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
@@ -1045,7 +1045,7 @@ namespace WelnoVan
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
-                            else if (jDataFeedback["osc"]["error"][0]["rx1"]["identification"]["visual"] != null)
+                            else if (jDataFeedback["osc"]["error"][0]["rx1"]["identification"]?["visual"] != null)
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["rx1"]["identification"]["visual"][0] == 310)
                                 {
@@ -1126,37 +1126,37 @@ namespace WelnoVan
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
-                            else if (jDataFeedback["osc"]["error"][0]["rx2"]["signal"] != null)
+                            else if (jDataFeedback["osc"]["error"][0]["rx2"]["rf_quality"] != null)
                             {
-                                if ((int)jDataFeedback["osc"]["error"][0]["rx2"]["signal"][0] == 310)
+                                if ((int)jDataFeedback["osc"]["error"][0]["rx2"]["rf_quality"][0] == 310)
                                 {
                                     SendData(cmdSubRX2RFSignal);
                                 }
-                                else if ((int)jDataFeedback["osc"]["error"][0]["rx2"]["signal"][0] == 404)
+                                else if ((int)jDataFeedback["osc"]["error"][0]["rx2"]["rf_quality"][0] == 404)
                                 {
                                     gnRXRFSignal[1] = 0;
                                     CustomSocketRX2RFSignal(this, new EventArgs());
                                 }
                                 else
                                 {
-                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx2"]["signal"][0]);
+                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx2"]["rf_quality"][0]);
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
                             else if (jDataFeedback["osc"]["error"][0]["rx2"]["pair"] != null)
                             {
-                                if ((int)jDataFeedback["osc"]["error"][0]["rx2"]["pair"][0] == 310)
+                                if ((int)jDataFeedback["osc"]["error"][0]["rx2"]["pair"]["enable"][0] == 310)
                                 {
                                     SendData(cmdSubRX2Pairing);
                                 }
-                                else if ((int)jDataFeedback["osc"]["error"][0]["rx2"]["pair"][0] == 404)
+                                else if ((int)jDataFeedback["osc"]["error"][0]["rx2"]["pair"]["enable"][0] == 404)
                                 {
                                     gnRXPairing[1] = 0;
                                     CustomSocketRX2Pairing(this, new EventArgs());
                                 }
                                 else
                                 {
-                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx2"]["pair"][0]);
+                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx2"]["pair"]["enable"][0]);
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
@@ -1194,7 +1194,7 @@ namespace WelnoVan
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
-                            else if (jDataFeedback["osc"]["error"][0]["rx2"]["identification"]["visual"] != null)
+                            else if (jDataFeedback["osc"]["error"][0]["rx2"]["identification"]?["visual"] != null)
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["rx2"]["identification"]["visual"][0] == 310)
                                 {
@@ -1275,37 +1275,37 @@ namespace WelnoVan
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
-                            else if (jDataFeedback["osc"]["error"][0]["rx3"]["signal"] != null)
+                            else if (jDataFeedback["osc"]["error"][0]["rx3"]["rf_quality"] != null)
                             {
-                                if ((int)jDataFeedback["osc"]["error"][0]["rx3"]["signal"][0] == 310)
+                                if ((int)jDataFeedback["osc"]["error"][0]["rx3"]["rf_quality"][0] == 310)
                                 {
                                     SendData(cmdSubRX3RFSignal);
                                 }
-                                else if ((int)jDataFeedback["osc"]["error"][0]["rx3"]["signal"][0] == 404)
+                                else if ((int)jDataFeedback["osc"]["error"][0]["rx3"]["rf_quality"][0] == 404)
                                 {
                                     gnRXRFSignal[2] = 0;
                                     CustomSocketRX3RFSignal(this, new EventArgs());
                                 }
                                 else
                                 {
-                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx3"]["signal"][0]);
+                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx3"]["rf_quality"][0]);
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
                             else if (jDataFeedback["osc"]["error"][0]["rx3"]["pair"] != null)
                             {
-                                if ((int)jDataFeedback["osc"]["error"][0]["rx3"]["pair"][0] == 310)
+                                if ((int)jDataFeedback["osc"]["error"][0]["rx3"]["pair"]["enable"][0] == 310)
                                 {
                                     SendData(cmdSubRX3Pairing);
                                 }
-                                else if ((int)jDataFeedback["osc"]["error"][0]["rx3"]["pair"][0] == 404)
+                                else if ((int)jDataFeedback["osc"]["error"][0]["rx3"]["pair"]["enable"][0] == 404)
                                 {
                                     gnRXPairing[2] = 0;
                                     CustomSocketRX3Pairing(this, new EventArgs());
                                 }
                                 else
                                 {
-                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx3"]["pair"][0]);
+                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx3"]["pair"]["enable"][0]);
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
@@ -1343,7 +1343,7 @@ namespace WelnoVan
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
-                            else if (jDataFeedback["osc"]["error"][0]["rx3"]["identification"]["visual"] != null)
+                            else if (jDataFeedback["osc"]["error"][0]["rx3"]["identification"]?["visual"] != null)
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["rx3"]["identification"]["visual"][0] == 310)
                                 {
@@ -1424,37 +1424,37 @@ namespace WelnoVan
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
-                            else if (jDataFeedback["osc"]["error"][0]["rx4"]["signal"] != null)
+                            else if (jDataFeedback["osc"]["error"][0]["rx4"]["rf_quality"] != null)
                             {
-                                if ((int)jDataFeedback["osc"]["error"][0]["rx4"]["signal"][0] == 310)
+                                if ((int)jDataFeedback["osc"]["error"][0]["rx4"]["rf_quality"][0] == 310)
                                 {
                                     SendData(cmdSubRX4RFSignal);
                                 }
-                                else if ((int)jDataFeedback["osc"]["error"][0]["rx4"]["signal"][0] == 404)
+                                else if ((int)jDataFeedback["osc"]["error"][0]["rx4"]["rf_quality"][0] == 404)
                                 {
                                     gnRXRFSignal[3] = 0;
                                     CustomSocketRX4RFSignal(this, new EventArgs());
                                 }
                                 else
                                 {
-                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx4"]["signal"][0]);
+                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx4"]["rf_quality"][0]);
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
                             else if (jDataFeedback["osc"]["error"][0]["rx4"]["pair"] != null)
                             {
-                                if ((int)jDataFeedback["osc"]["error"][0]["rx4"]["pair"][0] == 310)
+                                if ((int)jDataFeedback["osc"]["error"][0]["rx4"]["pair"]["enable"][0] == 310)
                                 {
                                     SendData(cmdSubRX4Pairing);
                                 }
-                                else if ((int)jDataFeedback["osc"]["error"][0]["rx4"]["pair"][0] == 404)
+                                else if ((int)jDataFeedback["osc"]["error"][0]["rx4"]["pair"]["enable"][0] == 404)
                                 {
                                     gnRXPairing[3] = 0;
                                     CustomSocketRX4Pairing(this, new EventArgs());
                                 }
                                 else
                                 {
-                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx4"]["pair"][0]);
+                                    OSCError = Convert.ToString((int)jDataFeedback["osc"]["error"][0]["rx4"]["pair"]["enable"][0]);
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
@@ -1492,7 +1492,7 @@ namespace WelnoVan
                                     CustomSocketOSCError(this, new EventArgs());
                                 }
                             }
-                            else if (jDataFeedback["osc"]["error"][0]["rx4"]["identification"]["visual"] != null)
+                            else if (jDataFeedback["osc"]["error"][0]["rx4"]["identification"]?["visual"] != null)
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["rx4"]["identification"]["visual"][0] == 310)
                                 {
@@ -1530,7 +1530,7 @@ namespace WelnoVan
 
                         //TX subscriptions
                             //TX1 subscriptions
-                        else if (jDataFeedback["osc"]["error"][0]["mates"]["tx1"] != null)
+                        else if (jDataFeedback["osc"]["error"][0]["mates"]?["tx1"] != null)
                         {
                             if (jDataFeedback["osc"]["error"][0]["mates"]["tx1"]["active"] != null)
                             {
@@ -1639,13 +1639,13 @@ namespace WelnoVan
                         }
 
                             //TX2 subscriptions
-                        else if (jDataFeedback["osc"]["error"][0]["mates"]["tx2"] != null)
+                        else if (jDataFeedback["osc"]["error"][0]["mates"]?["tx2"] != null)
                         {
                             if (jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["active"] != null)
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["active"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1Active);
+                                    SendData(cmdSubTX2Active);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["active"][0] == 404)
                                 {
@@ -1662,7 +1662,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["device_type"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1DeviceType);
+                                    SendData(cmdSubTX2DeviceType);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["device_type"][0] == 404)
                                 {
@@ -1679,7 +1679,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["bat_gauge"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1BatGauge);
+                                    SendData(cmdSubTX2BatGauge);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["bat_gauge"][0] == 404)
                                 {
@@ -1696,7 +1696,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["bat_lifetime"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1BatLifetime);
+                                    SendData(cmdSubTX2BatLifetime);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["bat_lifetime"][0] == 404)
                                 {
@@ -1713,7 +1713,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["bat_bars"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1BatBars);
+                                    SendData(cmdSubTX2BatBars);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["bat_bars"][0] == 404)
                                 {
@@ -1730,7 +1730,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["agc"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1AGC);
+                                    SendData(cmdSubTX2AGC);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx2"]["agc"][0] == 404)
                                 {
@@ -1746,13 +1746,13 @@ namespace WelnoVan
                         }
 
                             //TX3 subscriptions
-                        else if (jDataFeedback["osc"]["error"][0]["mates"]["tx3"] != null)
+                        else if (jDataFeedback["osc"]["error"][0]["mates"]?["tx3"] != null)
                         {
                             if (jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["active"] != null)
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["active"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1Active);
+                                    SendData(cmdSubTX3Active);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["active"][0] == 404)
                                 {
@@ -1769,7 +1769,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["device_type"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1DeviceType);
+                                    SendData(cmdSubTX3DeviceType);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["device_type"][0] == 404)
                                 {
@@ -1786,7 +1786,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["bat_gauge"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1BatGauge);
+                                    SendData(cmdSubTX3BatGauge);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["bat_gauge"][0] == 404)
                                 {
@@ -1803,7 +1803,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["bat_lifetime"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1BatLifetime);
+                                    SendData(cmdSubTX3BatLifetime);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["bat_lifetime"][0] == 404)
                                 {
@@ -1820,7 +1820,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["bat_bars"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1BatBars);
+                                    SendData(cmdSubTX3BatBars);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["bat_bars"][0] == 404)
                                 {
@@ -1837,7 +1837,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["agc"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1AGC);
+                                    SendData(cmdSubTX3AGC);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx3"]["agc"][0] == 404)
                                 {
@@ -1853,13 +1853,13 @@ namespace WelnoVan
                         }
 
                             //TX4 subscriptions
-                        else if (jDataFeedback["osc"]["error"][0]["mates"]["tx4"] != null)
+                        else if (jDataFeedback["osc"]["error"][0]["mates"]?["tx4"] != null)
                         {
                             if (jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["active"] != null)
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["active"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1Active);
+                                    SendData(cmdSubTX4Active);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["active"][0] == 404)
                                 {
@@ -1876,7 +1876,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["device_type"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1DeviceType);
+                                    SendData(cmdSubTX4DeviceType);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["device_type"][0] == 404)
                                 {
@@ -1893,7 +1893,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["bat_gauge"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1BatGauge);
+                                    SendData(cmdSubTX4BatGauge);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["bat_gauge"][0] == 404)
                                 {
@@ -1910,7 +1910,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["bat_lifetime"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1BatLifetime);
+                                    SendData(cmdSubTX4BatLifetime);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["bat_lifetime"][0] == 404)
                                 {
@@ -1927,7 +1927,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["bat_bars"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1BatBars);
+                                    SendData(cmdSubTX4BatBars);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["bat_bars"][0] == 404)
                                 {
@@ -1944,7 +1944,7 @@ namespace WelnoVan
                             {
                                 if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["agc"][0] == 310)
                                 {
-                                    SendData(cmdSubTX1AGC);
+                                    SendData(cmdSubTX4AGC);
                                 }
                                 else if ((int)jDataFeedback["osc"]["error"][0]["mates"]["tx4"]["agc"][0] == 404)
                                 {
@@ -1959,13 +1959,13 @@ namespace WelnoVan
                             }
                         }
 
-                        else if (jDataFeedback["osc"]["error"][0]["osc"]["state"]["subscribe"] != null)
+                        else if (jDataFeedback["osc"]["error"][0]["osc"]?["state"]?["subscribe"] != null)
                         {
                             // A subscribe error carries a code at index 0 and, when present, the
                             // command text at index 1. Codes of 0 or below raise nothing.
                             if (
                                 (int)jDataFeedback["osc"]["error"][0]["osc"]["state"]["subscribe"][0] > 0 &&
-                                (string)jDataFeedback["osc"]["error"][0]["osc"]["state"]["subscribe"][1] != null)
+                                jDataFeedback["osc"]["error"][0]["osc"]["state"]["subscribe"].Count() > 1 && (string)jDataFeedback["osc"]["error"][0]["osc"]["state"]["subscribe"][1] != null)
                             {
                                 OSCError =
                                     "Error #" +
