@@ -9,21 +9,18 @@ namespace Crestron.Logos.SplusLibrary
     public static class Functions
     {
         public static bool TestForTrue(int value) { return value != 0; }
-        public static bool TestForTrue(long value) { return value != 0; }
         public static int BoolToInt(bool value) { return value ? 1 : 0; }
         public static int ToInteger(int value) { return value; }
-        public static int ToInteger(long value) { return (int)value; }
         public static ushort ToUShortValue(int value) { return (ushort)value; }
         public static int ToSignedInteger(int value) { return (short)value; }
 
         /// <summary>Waits hundredths of a second; the module's other events run meanwhile.</summary>
         public static void Delay(int hundredths) { SplusObject.Sleep(hundredths * 10); }
 
-        public static int Find(string what, string source) { return Find(what, source, 1); }
-        public static int Find(string what, string source, int start)
+        public static int Find(string what, string source)
         {
-            if (string.IsNullOrEmpty(what) || source == null || start < 1 || start > source.Length) return 0;
-            return source.IndexOf(what, start - 1, StringComparison.Ordinal) + 1;
+            if (string.IsNullOrEmpty(what) || source == null) return 0;
+            return source.IndexOf(what, StringComparison.Ordinal) + 1;
         }
 
         public static string Left(string source, int count) { return source.Substring(0, Math.Max(0, Math.Min(count, source.Length))); }

@@ -20,8 +20,8 @@ namespace Crestron.Logos.SplusObjects
             ushort value = (ushort)(high ? 1 : 0);
             if (value == Value) return;
             Value = value;
-            (high ? OnDigitalPush : OnDigitalRelease).Raise(owner, this);
-            OnDigitalChange.Raise(owner, this);
+            (high ? OnDigitalPush : OnDigitalRelease).Raise(owner);
+            OnDigitalChange.Raise(owner);
         }
     }
 
@@ -36,7 +36,7 @@ namespace Crestron.Logos.SplusObjects
         public void Drive(ushort value)
         {
             UshortValue = value;
-            OnAnalogChange.Raise(owner, this);
+            OnAnalogChange.Raise(owner);
         }
     }
 
@@ -51,7 +51,7 @@ namespace Crestron.Logos.SplusObjects
         public virtual void Drive(string text)
         {
             Value = Clip(text, capacity);
-            OnSerialChange.Raise(owner, this);
+            OnSerialChange.Raise(owner);
         }
 
         internal static string Clip(string text, int capacity) { return text.Length > capacity ? text.Substring(0, capacity) : text; }
@@ -67,7 +67,7 @@ namespace Crestron.Logos.SplusObjects
         public override void Drive(string text)
         {
             lock (this) Value = Clip(Value + text, capacity);
-            OnSerialChange.Raise(owner, this);
+            OnSerialChange.Raise(owner);
         }
 
         internal void Set(string text) { lock (this) Value = text; }
@@ -107,7 +107,6 @@ namespace Crestron.Logos.SplusObjects
             get { return value; }
             set { ushort v = (ushort)value; if (driven && v == this.value) return; driven = true; this.value = v; owner.NotifyOutput(this, v); }
         }
-        public ushort UshortValue { get { return value; } }
     }
 
     public class StringOutput
@@ -126,7 +125,6 @@ namespace Crestron.Logos.SplusObjects
         private readonly int capacity;
         private string value = "";
         public CrestronString(CrestronStringEncoding encoding, int capacity, SplusObject owner) { this.capacity = capacity; }
-        public CrestronString(string text) { capacity = int.MaxValue; value = text; }
         public void UpdateValue(string text) { value = StringInput.Clip(text ?? "", capacity); }
         public void UpdateValue(CrestronString text) { UpdateValue(text.value); }
         public string PadLeft(int width, char pad) { return value.PadLeft(width, pad); }

@@ -10,8 +10,6 @@ namespace Crestron.Logos.SplusObjects
 
     public class SignalEventArgs : EventArgs
     {
-        public object Signal { get; private set; }
-        public SignalEventArgs(object signal) { Signal = signal; }
     }
 
     public class SplusExecutionContext
@@ -33,10 +31,10 @@ namespace Crestron.Logos.SplusObjects
     {
         private readonly List<InputChangeHandlerWrapper> handlers = new List<InputChangeHandlerWrapper>();
         public void Add(InputChangeHandlerWrapper wrapper) { handlers.Add(wrapper); }
-        internal void Raise(SplusObject owner, object signal)
+        internal void Raise(SplusObject owner)
         {
             foreach (InputChangeHandlerWrapper w in handlers)
-                owner.Post(() => w.Handler(new SignalEventArgs(signal)));
+                owner.Post(() => w.Handler(new SignalEventArgs()));
         }
     }
 
@@ -59,8 +57,7 @@ namespace Crestron.Logos.SplusObjects
     /// <summary>The module's NVRAM structure; the host's non-volatile memory is not rebuilt, it lives in memory.</summary>
     public class SplusStructureBase
     {
-        protected readonly SplusObject Owner;
-        public SplusStructureBase(SplusObject caller) { Owner = caller; }
+        public SplusStructureBase(SplusObject caller) {}
         public void PopulateCustomAttributeList(bool unused) {}
     }
 
@@ -89,12 +86,10 @@ namespace Crestron.Logos.SplusObjects
         protected Dictionary<uint, StringParameter> m_ParameterList = new Dictionary<uint, StringParameter>();
         protected object NVRAM;
 
-        public string InstanceName { get; private set; }
-
         /// <summary>Raised on every output change with the signal and its new value.</summary>
         public event Action<object, object> OutputChanged;
 
-        protected SplusObject(string instanceName, string referenceId, CrestronStringEncoding encoding) { InstanceName = instanceName; }
+        protected SplusObject(string instanceName, string referenceId, CrestronStringEncoding encoding) {}
 
         public abstract void LogosSplusInitialize();
         public abstract void LogosSimplSharpInitialize();

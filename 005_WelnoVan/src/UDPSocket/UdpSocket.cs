@@ -9,7 +9,5 @@ namespace UDPSocket {
 
     public class OnErrorArgs : System.EventArgs
     {
-        public string Message { get; private set; }
-        public OnErrorArgs(string sMessage) { Message = sMessage; }
     }
 }
