@@ -12,12 +12,7 @@ namespace Tests
         private static string Ptz(string cmd) { return "GET /cgi-bin/aw_ptz?cmd=" + cmd + "&res=1 HTTP/1.0\\r\\n\\r\\n"; }
         private static string Cam(string cmd) { return "GET /cgi-bin/aw_cam?cmd=" + cmd + "&res=1 HTTP/1.0\\r\\n\\r\\n"; }
 
-        private static ModuleHost Start(params string[] lines)
-        {
-            ModuleHost host = ModuleHost.Start("CAM_DATA_CHK_V2");
-            foreach (string line in lines) host.Apply(line);
-            return host;
-        }
+        private static ModuleHost Start(params string[] lines) { return Support.Started("CAM_DATA_CHK_V2", lines); }
 
         /// <summary>CAM_TX$ so far, once it has taken at least count values (at most 3 s).</summary>
         private static List<string> Sent(ModuleHost host, int count)
@@ -59,7 +54,7 @@ namespace Tests
                 Assert.True(ip.WaitFor("CAM_TX$", steps[i, 1]), steps[i, 1]);
             }
             ip.Set("CAM_RX$", "OBP:96");
-            Assert.True(SpinWait.SpinUntil(() => ip.Values("GET_STATUS_BUSY").Count == 3, 3000));
+            Assert.True(Support.Until(() => ip.Values("GET_STATUS_BUSY").Count == 3, 3000));
             Assert.Equal(new[] { "1", "1" }, new[] { ip.Values("FOCUS_AUTO_SET").Single(), ip.Values("BRIGHTNESS_AUTO").Single() });
             foreach (string data in new[] { "R_GAIN_DATA", "B_GAIN_DATA", "R_PED_DATA", "B_PED_DATA" })
                 Assert.Equal(new[] { "32700" }, ip.Values(data));
@@ -83,7 +78,7 @@ namespace Tests
             Assert.True(host.WaitFor("GET_STATUS_BUSY", "1"));
             Release(host, "GET_STATUS");
             host.Set("GET_STATUS", "1");
-            Assert.True(SpinWait.SpinUntil(() => host.Values("GET_STATUS_BUSY").Count == 3, 8000));
+            Assert.True(Support.Until(() => host.Values("GET_STATUS_BUSY").Count == 3, 8000));
             Assert.InRange(watch.Elapsed.TotalSeconds, 5.5, 8);
             Assert.Equal(new[] { Ptz("#D1"), Ptz("#D1") }, host.Values("CAM_TX$"));
         }

@@ -1,40 +1,22 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using SimplHost;
 using Xunit;
 
 namespace Tests
 {
+    // FunctionMain runs the licence check, in the temporary \User\ folder.
     [Collection("User folder")]
-    public class GalvavexTests : IDisposable
+    public class GalvavexTests : UserFolderTests
     {
-        // FunctionMain runs the licence check: the host's \User\ folder is a fresh temporary one, no licence in it.
-        private readonly string folder = Directory.CreateTempSubdirectory().FullName;
-        public GalvavexTests() { Environment.SetEnvironmentVariable("CRESTRON_USER_DIR", folder); }
-        public void Dispose() { Environment.SetEnvironmentVariable("CRESTRON_USER_DIR", null); Directory.Delete(folder, true); }
-
-        private static ModuleHost Start(params string[] lines)
-        {
-            ModuleHost host = ModuleHost.Start("GALVAVEX");
-            foreach (string line in lines) host.Apply(line);
-            return host;
-        }
-
-        private static bool Until(Func<bool> done, int timeoutMs = 3000)
-        {
-            Stopwatch clock = Stopwatch.StartNew();
-            while (!done()) { if (clock.ElapsedMilliseconds > timeoutMs) return false; Thread.Sleep(10); }
-            return true;
-        }
+        private static ModuleHost Start(params string[] lines) { return Support.Started("GALVAVEX", lines); }
 
         /// <summary>A handler reads its input when it runs: before an input is driven again, wait for OUTPUT's COUNT-th change.</summary>
         private static void Step(ModuleHost host, string line, string output, int count)
         {
             host.Apply(line);
-            Assert.True(Until(() => host.Values(output).Count == count));
+            Assert.True(Support.Until(() => host.Values(output).Count == count));
         }
 
         /// <summary>Zone 1 taught as azimuth 0-90, elevation 0-45; a loud beam at 30/20 held there until ZONE_FB[1] is set.</summary>
@@ -97,7 +79,7 @@ namespace Tests
             for (int i = 0; i < 6; i++)
             {
                 host.Set("I_AZIMUTH", i % 2 == 0 ? "150" : "30");
-                Assert.True(Until(() => host.Values("NEWZONE").Count == i + 2));
+                Assert.True(Support.Until(() => host.Values("NEWZONE").Count == i + 2));
             }
             Assert.True(host.WaitFor("HOME_FB", "1", 3000));
             Assert.Equal("99", host.Values("OLDZONE").Last());
@@ -123,7 +105,7 @@ namespace Tests
             Assert.True(host.WaitFor("HOME_FB", "1", 1500));
             Assert.Equal("0", host.Values("ZONE_FB[1]").Last());
             host.Set("I_FAR_END_ACTIV", "0");
-            Assert.True(Until(() => host.Values("OLDZONE").Count == 3));
+            Assert.True(Support.Until(() => host.Values("OLDZONE").Count == 3));
             Assert.Equal(new[] { "1", "99", "1" }, host.Values("OLDZONE"));
             Assert.Equal(new[] { "1", "99", "1" }, host.Values("NEWZONE"));
         }

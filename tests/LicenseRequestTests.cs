@@ -8,13 +8,8 @@ using Xunit;
 namespace Tests
 {
     [Collection("User folder")]
-    public class LicenseRequestTests : IDisposable
+    public class LicenseRequestTests : UserFolderTests
     {
-        // The host's \User\ folder, a fresh temporary one per test; no licence is ever made here.
-        private readonly string folder = Directory.CreateTempSubdirectory().FullName;
-        public LicenseRequestTests() { Environment.SetEnvironmentVariable("CRESTRON_USER_DIR", folder); }
-        public void Dispose() { Environment.SetEnvironmentVariable("CRESTRON_USER_DIR", null); Directory.Delete(folder, true); }
-
         private string Request() { return File.ReadAllText(Path.Combine(folder, "RequestLicense.pau")); }
 
         [Fact]

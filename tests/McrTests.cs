@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Threading;
 using FenlanixDevice;
 using WelnoVan;
 using Xunit;
@@ -26,19 +25,13 @@ namespace Tests
             }
             mcr.Init(address);
             mcr.Subscribe();
-            Assert.True(Until(() => mcr.nCommunicating == 1 && Raised("Communicating"), 4000));
+            Assert.True(Support.Until(() => mcr.nCommunicating == 1 && Raised("Communicating"), 4000));
             return mcr;
         }
 
         private bool Raised(string name)
         {
             lock (events) return events.Contains(name);
-        }
-
-        private static bool Until(Func<bool> done, int ms = 3000)
-        {
-            for (int i = 0; i < ms / 50 && !done(); i++) Thread.Sleep(50);
-            return done();
         }
 
         private static string Sub(string path)
@@ -51,7 +44,7 @@ namespace Tests
         {
             FenlanixMCRClass mcr = Start("127.0.0.61", out Device device, "{\"device\":{\"identity\":{\"product\":\"SLDW4CH\"}}}");
             Assert.True(device.WaitReceived("{\"device\":{\"identity\":{\"product\":null}}}", 0));
-            Assert.True(Until(() => Raised("DeviceIdentityProduct")));
+            Assert.True(Support.Until(() => Raised("DeviceIdentityProduct")));
             Assert.Equal("SLDW4CH", mcr.gsDeviceIdentityProduct);
             Assert.Equal(4, mcr.gnDevice);
         }
@@ -62,7 +55,7 @@ namespace Tests
             FenlanixMCRClass mcr = Start("127.0.0.62", out Device device);
             mcr.SetAudioMuteSwitch(3, 1);
             Assert.True(device.WaitReceived("{\"rx3\":{\"mute_state\":true}}"));
-            Assert.True(Until(() => mcr.gnRXMuteState[2] == 1 && Raised("RX3MuteState")));
+            Assert.True(Support.Until(() => mcr.gnRXMuteState[2] == 1 && Raised("RX3MuteState")));
         }
 
         [Fact]
@@ -70,10 +63,10 @@ namespace Tests
         {
             FenlanixMCRClass mcr = Start("127.0.0.63", out Device device);
             mcr.SetAudioLowCutSwitch(4, 1);
-            Assert.True(Until(() => mcr.gnRXLowCut[3] == 1));
+            Assert.True(Support.Until(() => mcr.gnRXLowCut[3] == 1));
             mcr.SetAudioLowCutSwitch(4, 0);
             Assert.True(device.WaitReceived("{\"audio\":{\"rx4\":{\"low_cut\":false}}}"));
-            Assert.True(Until(() => mcr.gnRXLowCut[3] == 0 && Raised("RX4LowCut")));
+            Assert.True(Support.Until(() => mcr.gnRXLowCut[3] == 0 && Raised("RX4LowCut")));
         }
 
         [Fact]
@@ -82,10 +75,10 @@ namespace Tests
             FenlanixMCRClass mcr = Start("127.0.0.64", out Device device);
             mcr.SetAudioLevelTracking(1, 1);
             Assert.True(device.WaitReceived(Sub("\"m\":{\"rx1\":{\"level\":null}}")));
-            Assert.True(Until(() => mcr.gnRXLevelDb[0] == -50 && Raised("RX1OutLevelDb")));
+            Assert.True(Support.Until(() => mcr.gnRXLevelDb[0] == -50 && Raised("RX1OutLevelDb")));
             mcr.SetAudioLevelTracking(5, 1);
             Assert.True(device.WaitReceived(Sub("\"m\":{\"mixer\":{\"level\":null}}")));
-            Assert.True(Until(() => mcr.gnMixerLevelDb == -40 && Raised("MixerOutLevelDb")));
+            Assert.True(Support.Until(() => mcr.gnMixerLevelDb == -40 && Raised("MixerOutLevelDb")));
         }
 
         [Fact]
@@ -94,7 +87,7 @@ namespace Tests
             FenlanixMCRClass mcr = Start("127.0.0.65", out Device device);
             mcr.SetBatLifetimeTracking(2, 1);
             Assert.True(device.WaitReceived(Sub("\"mates\":{\"tx2\":{\"bat_lifetime\":null}}")));
-            Assert.True(Until(() => mcr.gnTXBatLifetime[1] == 300 && Raised("TX2BatLifetime")));
+            Assert.True(Support.Until(() => mcr.gnTXBatLifetime[1] == 300 && Raised("TX2BatLifetime")));
         }
 
         [Fact]
@@ -108,7 +101,7 @@ namespace Tests
                 "{\"audio\":{\"rx2\":{\"equalizer\":{\"custom\":[1,2,3,4,5,6,-7]}}}}", "{\"mates\":{\"tx2\":{\"bat_gauge\":55}}}",
                 "{\"mates\":{\"tx2\":{\"bat_bars\":2}}}", "{\"mates\":{\"tx2\":{\"agc\":\"ON\"}}}" };
             foreach (string change in changes) device.Push(change);
-            Assert.True(Until(() => mcr.gnTXAGC[1] == "ON" && Raised("TX2AGC")));
+            Assert.True(Support.Until(() => mcr.gnTXAGC[1] == "ON" && Raised("TX2AGC")));
             Assert.Equal(new object[] { "Lectern", "CONNECTED", (short)1, (short)70, "LOW_BATTERY", (short)1, (short)1, (short)4, (short)55, (short)2 },
                 new object[] { mcr.gsRXName[1], mcr.gsRXState[1], mcr.gnTXActive[1], mcr.gnRXRFSignal[1], mcr.gsRXWarnings[1], mcr.gnRXMuteMode[1],
                     mcr.gnRXPairing[1], mcr.gnRXEquPreset[1], mcr.gnTXBatGauge[1], mcr.gnTXBatBars[1] });
@@ -124,17 +117,17 @@ namespace Tests
             device.Push("{\"osc\":{\"error\":[{\"mates\":{\"tx3\":{\"agc\":[310]}}}]}}");
             Assert.True(device.WaitReceived(Sub("\"mates\":{\"tx3\":{\"agc\":null}}")));
             device.Push("{\"rx1\":{\"rf_quality\":80}}");
-            Assert.True(Until(() => mcr.gnRXRFSignal[0] == 80));
+            Assert.True(Support.Until(() => mcr.gnRXRFSignal[0] == 80));
             device.Push("{\"osc\":{\"error\":[{\"rx1\":{\"rf_quality\":[404]}}]}}");
-            Assert.True(Until(() => mcr.gnRXRFSignal[0] == 0));
+            Assert.True(Support.Until(() => mcr.gnRXRFSignal[0] == 0));
             device.Push("{\"osc\":{\"error\":[{\"audio\":{\"rx2\":{\"low_cut\":[406]}}}]}}");
-            Assert.True(Until(() => mcr.OSCError == "406"));
+            Assert.True(Support.Until(() => mcr.OSCError == "406"));
             device.Push("{\"osc\":{\"error\":[{\"rx4\":{\"pair\":{\"enable\":[409]}}}]}}");
-            Assert.True(Until(() => mcr.OSCError == "409"));
+            Assert.True(Support.Until(() => mcr.OSCError == "409"));
             device.Push("{\"osc\":{\"error\":[{\"m\":{\"rx3\":{\"level\":[404]}}}]}}");
-            Assert.True(Until(() => Raised("RX3OutLevelDb")));
+            Assert.True(Support.Until(() => Raised("RX3OutLevelDb")));
             device.Push("{\"osc\":{\"error\":[{\"osc\":{\"state\":{\"subscribe\":[500]}}}]}}");
-            Assert.True(Until(() => mcr.OSCError == "Error #500"));
+            Assert.True(Support.Until(() => mcr.OSCError == "Error #500"));
         }
 
         [Fact]
@@ -143,7 +136,7 @@ namespace Tests
             FenlanixMCRClass mcr = Start("127.0.0.68", out Device device);
             mcr.PassThru("{\"system\":{\"uptime\":null}}");
             Assert.True(device.WaitReceived("{\"system\":{\"uptime\":null}}"));
-            Assert.True(Until(() => Raised("Receive")));
+            Assert.True(Support.Until(() => Raised("Receive")));
             Assert.Equal("{\"osc\":{\"error\":[{\"system\":{\"uptime\":[404]}}]}}", mcr.gsReceiveBuffer);
         }
     }
