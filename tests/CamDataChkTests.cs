@@ -17,7 +17,7 @@ namespace Tests
         /// <summary>CAM_TX$ so far, once it has taken at least count values (at most 3 s).</summary>
         private static List<string> Sent(ModuleHost host, int count)
         {
-            for (int i = 0; i < 300 && host.Values("CAM_TX$").Count < count; i++) Thread.Sleep(10);
+            Support.Until(() => host.Values("CAM_TX$").Count >= count);
             return host.Values("CAM_TX$");
         }
 

@@ -28,7 +28,7 @@ namespace Tests
 
         private static void Expect(ModuleHost host, string name, params string[] values)
         {
-            for (int i = 0; i < 30 && host.Values(name).Count < values.Length; i++) Thread.Sleep(100);
+            Support.Until(() => host.Values(name).Count >= values.Length);
             Assert.Equal(values, host.Values(name));
         }
 
