@@ -17,7 +17,7 @@ namespace SimplHost
         private readonly Dictionary<object, string> names = new Dictionary<object, string>();
         private readonly List<KeyValuePair<string, string>> outputs = new List<KeyValuePair<string, string>>();
 
-        public SplusObject Module { get; private set; }
+        private SplusObject Module { get; set; }
 
         /// <summary>Raised on every output change with the signal's name and its value (serial text escaped).</summary>
         public event Action<string, string> OutputChanged;
@@ -96,11 +96,8 @@ namespace SimplHost
             if (handler != null) handler(name, text);
         }
 
-        /// <summary>Every output change so far, in order, as NAME and value.</summary>
-        public List<KeyValuePair<string, string>> Outputs { get { lock (outputs) return outputs.ToList(); } }
-
         /// <summary>The values NAME took so far, in order.</summary>
-        public List<string> Values(string name) { return Outputs.Where(o => o.Key == name).Select(o => o.Value).ToList(); }
+        public List<string> Values(string name) { lock (outputs) return outputs.Where(o => o.Key == name).Select(o => o.Value).ToList(); }
 
         /// <summary>Waits until NAME has taken VALUE (escaped as printed), at most timeoutMs.</summary>
         public bool WaitFor(string name, string value, int timeoutMs = 3000)
@@ -139,7 +136,7 @@ namespace SimplHost
             else Set(name, value);
         }
 
-        public static string Unescape(string text)
+        private static string Unescape(string text)
         {
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < text.Length; i++)
@@ -154,7 +151,7 @@ namespace SimplHost
             return sb.ToString();
         }
 
-        public static string Escape(string text)
+        private static string Escape(string text)
         {
             StringBuilder sb = new StringBuilder();
             foreach (char c in text)
