@@ -107,6 +107,21 @@ namespace Tests
         }
 
         [Fact]
+        public void BusyOwsAndOasRepliesRetryTheQueriesAfterASecondUnlessAnswered()
+        {
+            ModuleHost host = Start("IP 1", "CAM_TYPE$ AW-HE120", "CAM_RX$ ER2:OWS");
+            Assert.True(host.WaitFor("DEBUG", "65"));
+            Thread.Sleep(800);
+            Assert.Empty(host.Values("CAM_TX$"));
+            Assert.Equal(new[] { Cam("QRI"), Cam("QBI") }, Sent(host, 2));
+            host.Set("CAM_RX$", "ER2:OAS");
+            Thread.Sleep(300);
+            host.Set("CAM_RX$", "OAS");
+            Thread.Sleep(1600);
+            Assert.Equal(new[] { "QRI", "QBI", "QRP", "QBP" }.Select(Cam), host.Values("CAM_TX$"));
+        }
+
+        [Fact]
         public void GainAndPedestalReleasesSendTheClampedValueInThreeHexDigits()
         {
             ModuleHost host = Start("IP 1", "CAM_TYPE$ AW-HE120", "R_GAIN_DATA_IN 300", "B_GAIN_DATA_IN 2", "R_GAIN_BTN 1", "R_GAIN_BTN 0", "B_GAIN_BTN 1", "B_GAIN_BTN 0");

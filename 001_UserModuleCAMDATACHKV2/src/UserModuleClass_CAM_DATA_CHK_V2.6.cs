@@ -17,8 +17,34 @@ namespace UserModule_CAM_DATA_CHK_V2
                 // remove their Wait from the module's active list so the same name can be created
                 // again.
                 Wait __LocalWait__ = (Wait)stateInfo;
-                SplusThreadStartCode(__LocalWait__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__LocalWait__);
                 __LocalWait__.RemoveFromList();
+                
+                __context__.SourceCodeLine = 1087;
+                // The retry sends the white-balance gain queries of the OWS success branch.
+                // "HE50" also matches "HE50v2".
+                if ( Functions.TestForTrue ( Functions.BoolToInt ( 1 <= Functions.Find ( "HE120" , CAM_TYPE1__DOLLAR__ ) ) ) )
+                {
+                    __context__.SourceCodeLine = 1088;
+                    Functions.Delay ( (int) ( 15 ) ) ;
+                    __context__.SourceCodeLine = 1089;
+                    CAM_TX__DOLLAR__.UpdateValue ( "GET /cgi-bin/aw_cam?cmd=QRI&res=1 HTTP/1.0\r\n\r\n" ) ;
+                    __context__.SourceCodeLine = 1090;
+                    Functions.Delay ( (int) ( 20 ) ) ;
+                    __context__.SourceCodeLine = 1091;
+                    CAM_TX__DOLLAR__.UpdateValue ( "GET /cgi-bin/aw_cam?cmd=QBI&res=1 HTTP/1.0\r\n\r\n" ) ;
+                }
+                else if ( Functions.TestForTrue ( Functions.BoolToInt ( 1 <= Functions.Find ( "HE50" , CAM_TYPE1__DOLLAR__ ) ) ) )
+                {
+                    __context__.SourceCodeLine = 1088;
+                    Functions.Delay ( (int) ( 15 ) ) ;
+                    __context__.SourceCodeLine = 1089;
+                    CAM_TX__DOLLAR__.UpdateValue ( "GET /cgi-bin/aw_cam?cmd=QGR&res=1 HTTP/1.0\r\n\r\n" ) ;
+                    __context__.SourceCodeLine = 1090;
+                    Functions.Delay ( (int) ( 20 ) ) ;
+                    __context__.SourceCodeLine = 1091;
+                    CAM_TX__DOLLAR__.UpdateValue ( "GET /cgi-bin/aw_cam?cmd=QGB&res=1 HTTP/1.0\r\n\r\n" ) ;
+                }
             }
             catch(Exception e) { ObjectCatchHandler(e); }
             finally { ObjectFinallyHandler(); }
@@ -29,8 +55,23 @@ namespace UserModule_CAM_DATA_CHK_V2
             try
             {
                 Wait __LocalWait__ = (Wait)stateInfo;
-                SplusThreadStartCode(__LocalWait__);
+                SplusExecutionContext __context__ = SplusThreadStartCode(__LocalWait__);
                 __LocalWait__.RemoveFromList();
+                
+                __context__.SourceCodeLine = 1212;
+                // The retry sends the pedestal queries of the OAS success branch, which are the
+                // same for every type it knows.
+                if ( Functions.TestForTrue ( Functions.BoolToInt ( ( 1 <= Functions.Find ( "HE120" , CAM_TYPE1__DOLLAR__ ) ) || ( 1 <= Functions.Find ( "HE50" , CAM_TYPE1__DOLLAR__ ) ) ) ) )
+                {
+                    __context__.SourceCodeLine = 1213;
+                    Functions.Delay ( (int) ( 15 ) ) ;
+                    __context__.SourceCodeLine = 1214;
+                    CAM_TX__DOLLAR__.UpdateValue ( "GET /cgi-bin/aw_cam?cmd=QRP&res=1 HTTP/1.0\r\n\r\n" ) ;
+                    __context__.SourceCodeLine = 1215;
+                    Functions.Delay ( (int) ( 20 ) ) ;
+                    __context__.SourceCodeLine = 1216;
+                    CAM_TX__DOLLAR__.UpdateValue ( "GET /cgi-bin/aw_cam?cmd=QBP&res=1 HTTP/1.0\r\n\r\n" ) ;
+                }
             }
             catch(Exception e) { ObjectCatchHandler(e); }
             finally { ObjectFinallyHandler(); }
