@@ -10,11 +10,7 @@ namespace Tests
         [Fact]
         public void PushOnIpSendsTheHttpMoveAndReleaseTheStop()
         {
-            ModuleHost host = ModuleHost.Start("PAN_TILT_MOVE");
-            host.Set("IP", "1");
-            host.Set("PAN_SPD", "20");
-            host.Set("PAN_RIGHT", "1");
-            host.Set("PAN_RIGHT", "0");
+            ModuleHost host = Support.Started("PAN_TILT_MOVE", "IP 1", "PAN_SPD 20", "PAN_RIGHT 1", "PAN_RIGHT 0");
             Assert.True(host.WaitFor("CMD$", Stop));
             Assert.Equal(new[] { "GET /cgi-bin/aw_ptz?cmd=#P70&res=1 HTTP/1.0\\r\\n\\r\\n", Stop }, host.Values("CMD$"));
         }
@@ -22,10 +18,7 @@ namespace Tests
         [Fact]
         public void EachDirectionSendsItsSerialMoveOnRs422()
         {
-            ModuleHost host = ModuleHost.Start("PAN_TILT_MOVE");
-            host.Set("RS422", "1");
-            host.Set("PAN_SPD", "20");
-            host.Set("TILT_SPD", "15");
+            ModuleHost host = Support.Started("PAN_TILT_MOVE", "RS422 1", "PAN_SPD 20", "TILT_SPD 15");
             string[] pushes = { "PAN_LEFT", "PAN_RIGHT", "TILT_UP", "TILT_DN", "TILT_UP_PAN_LEFT", "TILT_UP_PAN_RIGHT", "TILT_DOWN_PAN_LEFT", "TILT_DOWN_PAN_RIGHT" };
             foreach (string push in pushes) { host.Set(push, "1"); host.Set(push, "0"); }
             Assert.True(host.WaitFor("CMD$", "#PTS7035\\r", 5000));
@@ -36,11 +29,7 @@ namespace Tests
         [Fact]
         public void ReleaseWithBothLinksSendsBothStopsInTurn()
         {
-            ModuleHost host = ModuleHost.Start("PAN_TILT_MOVE");
-            host.Set("IP", "1");
-            host.Set("RS422", "1");
-            host.Set("TILT_UP", "1");
-            host.Set("TILT_UP", "0");
+            ModuleHost host = Support.Started("PAN_TILT_MOVE", "IP 1", "RS422 1", "TILT_UP 1", "TILT_UP 0");
             Assert.True(host.WaitFor("CMD$", "#PTS5050\\r"));
             Assert.Equal(new[] { "GET /cgi-bin/aw_ptz?cmd=#T50&res=1 HTTP/1.0\\r\\n\\r\\n", Stop, "#PTS5050\\r" }, host.Values("CMD$"));
         }
@@ -48,9 +37,7 @@ namespace Tests
         [Fact]
         public void PadPushReleaseSetsTheStopFlag()
         {
-            ModuleHost host = ModuleHost.Start("PAN_TILT_MOVE");
-            host.Set("PAD_PUSH", "1");
-            host.Set("PAD_PUSH", "0");
+            ModuleHost host = Support.Started("PAN_TILT_MOVE", "PAD_PUSH 1", "PAD_PUSH 0");
             Assert.True(host.WaitFor("CAM_STOP_FLG", "1"));
         }
     }
