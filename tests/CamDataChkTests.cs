@@ -89,6 +89,8 @@ namespace Tests
             ModuleHost host = Start("IP 1", "CAM_RX$ ORI:96");
             Assert.True(host.WaitFor("R_GAIN_DATA", "32700"));
             Assert.Equal(new[] { "96" }, host.Values("T$"));
+            ModuleHost serial = Start("RS422 1", "CAM_RX$ \\x02OBP:096\\x03");
+            Assert.True(serial.WaitFor("B_PED_DATA", "32700"));
         }
 
         [Fact]

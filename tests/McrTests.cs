@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Threading;
 using FenlanixDevice;
 using WelnoVan;
 using Xunit;
@@ -47,6 +48,11 @@ namespace Tests
             Assert.True(Support.Until(() => Raised("DeviceIdentityProduct")));
             Assert.Equal("SLDW4CH", mcr.gsDeviceIdentityProduct);
             Assert.Equal(4, mcr.gnDevice);
+            int identityQueries = 0;
+            device.Log += line => { if (line == "< {\"device\":{\"identity\":{\"product\":null}}}") Interlocked.Increment(ref identityQueries); };
+            device.Push("{\"osc\":{\"init\":true}}");
+            Assert.True(Support.Until(() => identityQueries == 1, 4000));
+            Assert.False(device.WaitReceived(Sub("\"device\":{\"location\":null}")), "after an init the cycle starts again at the identity query");
         }
 
         [Fact]
@@ -108,6 +114,8 @@ namespace Tests
             Assert.Equal(new short[] { 1, 2, 3, 4, 5, 6, -7 }, mcr.gnRX2EQCustom);
             foreach (string e in new[] { "RX2Name", "RX2State", "TX2Active", "RX2RFSignal", "RX2Warnings", "RX2MuteMode", "RX2Pairing", "RX2EquPreset", "RX2EQLevels", "TX2BatGauge", "TX2BatBars" })
                 Assert.True(Raised(e), e);
+            device.Push("{\"rx2\":{\"warnings\":[]}}");
+            Assert.True(Support.Until(() => mcr.gsRXWarnings[1] == ""));
         }
 
         [Fact]

@@ -1511,8 +1511,6 @@ namespace UserModule_CAM_DATA_CHK_V2
                         }
                     
                     __context__.SourceCodeLine = 1624;
-                    // These serial idle blocks compute DATA1 but do not write it to any output.
-                    // Only the DEBUG code is visible.
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (int)( 1 ) <= Functions.Find( "ORI:" , TEMP__DOLLAR__ ) ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 1626;
@@ -1523,6 +1521,8 @@ namespace UserModule_CAM_DATA_CHK_V2
                         DATA1 = (ushort) ( Functions.HextoI( Functions.Left( TEMP__DOLLAR__ , (int)( 3 ) ) ) ) ; 
                         __context__.SourceCodeLine = 1630;
                         DATA1 = (ushort) ( DATA1 * 218 ) ; 
+                        __context__.SourceCodeLine = 1631;
+                        R_GAIN_DATA  .Value = (ushort) ( DATA1 ) ; 
                         }
                     
                     __context__.SourceCodeLine = 1632;
@@ -1536,6 +1536,8 @@ namespace UserModule_CAM_DATA_CHK_V2
                         DATA1 = (ushort) ( Functions.HextoI( Functions.Left( TEMP__DOLLAR__ , (int)( 3 ) ) ) ) ; 
                         __context__.SourceCodeLine = 1638;
                         DATA1 = (ushort) ( DATA1 * 218 ) ; 
+                        __context__.SourceCodeLine = 1639;
+                        B_GAIN_DATA  .Value = (ushort) ( DATA1 ) ; 
                         }
                     
                     __context__.SourceCodeLine = 1640;
@@ -1549,6 +1551,8 @@ namespace UserModule_CAM_DATA_CHK_V2
                         DATA1 = (ushort) ( Functions.HextoI( Functions.Left( TEMP__DOLLAR__ , (int)( 3 ) ) ) ) ; 
                         __context__.SourceCodeLine = 1646;
                         DATA1 = (ushort) ( DATA1 * 218 ) ; 
+                        __context__.SourceCodeLine = 1647;
+                        R_PED_DATA  .Value = (ushort) ( DATA1 ) ; 
                         }
                     
                     __context__.SourceCodeLine = 1648;
@@ -1562,6 +1566,8 @@ namespace UserModule_CAM_DATA_CHK_V2
                         DATA1 = (ushort) ( Functions.HextoI( Functions.Left( TEMP__DOLLAR__ , (int)( 3 ) ) ) ) ; 
                         __context__.SourceCodeLine = 1654;
                         DATA1 = (ushort) ( DATA1 * 218 ) ; 
+                        __context__.SourceCodeLine = 1655;
+                        B_PED_DATA  .Value = (ushort) ( DATA1 ) ; 
                         }
                     
                     __context__.SourceCodeLine = 1659;

@@ -597,7 +597,7 @@ namespace WelnoVan
 
 		/// <summary>
 		/// The first tick comes after one second. Calling this again replaces the timer, and the
-		/// cycle count carries on from its current value.
+		/// cycle starts again at tick 1.
 		/// </summary>
 		public void SetSubscriptions ()
 		{			
@@ -605,6 +605,7 @@ namespace WelnoVan
 				tMainSetup = new CTimer (SetupData, null, 1000, 30000);	
 			}
 			else {
+				gnSetupDataCycle = 0;
 				tMainSetup.Dispose ();
 				tMainSetup = new CTimer (SetupData, null, 1000, 30000);	
 			}

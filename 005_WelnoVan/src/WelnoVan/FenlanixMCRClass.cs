@@ -175,7 +175,7 @@ namespace WelnoVan
 		private string cmdSubTX1DeviceType = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx1\":{\"device_type\":null}}}]}}}";
 		private string cmdSubTX1BatGauge = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx1\":{\"bat_gauge\":null}}}]}}}";
 		private string cmdSubTX1BatLifetime = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx1\":{\"bat_lifetime\":null}}}]}}}";
-		private string cmdSubTX1BatLifetimeDisable = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"cancle\":true},\"mates\":{\"tx1\":{\"bat_lifetime\":null}}}]}}}";
+		private string cmdSubTX1BatLifetimeDisable = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"cancel\":true},\"mates\":{\"tx1\":{\"bat_lifetime\":null}}}]}}}";
 		private string cmdSubTX1BatBars = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx1\":{\"bat_bars\":null}}}]}}}";
 		private string cmdSubTX1AGC = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx1\":{\"agc\":null}}}]}}}";
 
@@ -202,7 +202,7 @@ namespace WelnoVan
 		private string cmdSubTX2DeviceType = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx2\":{\"device_type\":null}}}]}}}";
 		private string cmdSubTX2BatGauge = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx2\":{\"bat_gauge\":null}}}]}}}";
 		private string cmdSubTX2BatLifetime = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx2\":{\"bat_lifetime\":null}}}]}}}";
-		private string cmdSubTX2BatLifetimeDisable = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"cancle\":true},\"mates\":{\"tx2\":{\"bat_lifetime\":null}}}]}}}";
+		private string cmdSubTX2BatLifetimeDisable = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"cancel\":true},\"mates\":{\"tx2\":{\"bat_lifetime\":null}}}]}}}";
 		private string cmdSubTX2BatBars = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx2\":{\"bat_bars\":null}}}]}}}";
 		private string cmdSubTX2AGC = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx2\":{\"agc\":null}}}]}}}";
 
@@ -229,7 +229,7 @@ namespace WelnoVan
 		private string cmdSubTX3DeviceType = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx3\":{\"device_type\":null}}}]}}}";
 		private string cmdSubTX3BatGauge = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx3\":{\"bat_gauge\":null}}}]}}}";
 		private string cmdSubTX3BatLifetime = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx3\":{\"bat_lifetime\":null}}}]}}}";
-		private string cmdSubTX3BatLifetimeDisable = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"cancle\":true},\"mates\":{\"tx3\":{\"bat_lifetime\":null}}}]}}}";
+		private string cmdSubTX3BatLifetimeDisable = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"cancel\":true},\"mates\":{\"tx3\":{\"bat_lifetime\":null}}}]}}}";
 		private string cmdSubTX3BatBars = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx3\":{\"bat_bars\":null}}}]}}}";
 		private string cmdSubTX3AGC = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx3\":{\"agc\":null}}}]}}}";
 
@@ -256,7 +256,7 @@ namespace WelnoVan
 		private string cmdSubTX4DeviceType = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx4\":{\"device_type\":null}}}]}}}";
 		private string cmdSubTX4BatGauge = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx4\":{\"bat_gauge\":null}}}]}}}";
 		private string cmdSubTX4BatLifetime = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx4\":{\"bat_lifetime\":null}}}]}}}";
-		private string cmdSubTX4BatLifetimeDisable = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"cancle\":true},\"mates\":{\"tx4\":{\"bat_lifetime\":null}}}]}}}";
+		private string cmdSubTX4BatLifetimeDisable = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"cancel\":true},\"mates\":{\"tx4\":{\"bat_lifetime\":null}}}]}}}";
 		private string cmdSubTX4BatBars = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx4\":{\"bat_bars\":null}}}]}}}";
 		private string cmdSubTX4AGC = "{\"osc\":{\"state\":{\"subscribe\":[{\"#\":{\"lifetime\":3600},\"mates\":{\"tx4\":{\"agc\":null}}}]}}}";
 		#endregion
@@ -2215,9 +2215,9 @@ namespace WelnoVan
                     else if (jDataFeedback["rx1"]["warnings"] != null)
                     {
                         // Only the first entry of the warnings array is kept, and any further
-                        // warnings are dropped. An empty array makes this throw, and the throw
-                        // ends in the catch below.
-                        gsRXWarnings[0] = (string)jDataFeedback["rx1"]["warnings"][0];
+                        // warnings are dropped. An empty array means all warnings cleared and
+                        // stores an empty text.
+                        gsRXWarnings[0] = (string)jDataFeedback["rx1"]["warnings"].FirstOrDefault() ?? "";
                         CustomSocketRX1Warnings(this, new EventArgs());
                     }
                     else if (jDataFeedback["rx1"]["mute_state"] != null)
@@ -2278,7 +2278,7 @@ namespace WelnoVan
                     }
                     else if (jDataFeedback["rx2"]["warnings"] != null)
                     {
-                        gsRXWarnings[1] = (string)jDataFeedback["rx2"]["warnings"][0];
+                        gsRXWarnings[1] = (string)jDataFeedback["rx2"]["warnings"].FirstOrDefault() ?? "";
                         CustomSocketRX2Warnings(this, new EventArgs());
                     }
                     else if (jDataFeedback["rx2"]["mute_state"] != null)
@@ -2338,7 +2338,7 @@ namespace WelnoVan
                     }
                     else if (jDataFeedback["rx3"]["warnings"] != null)
                     {
-                        gsRXWarnings[2] = (string)jDataFeedback["rx3"]["warnings"][0];
+                        gsRXWarnings[2] = (string)jDataFeedback["rx3"]["warnings"].FirstOrDefault() ?? "";
                         CustomSocketRX3Warnings(this, new EventArgs());
                     }
                     else if (jDataFeedback["rx3"]["mute_state"] != null)
@@ -2398,7 +2398,7 @@ namespace WelnoVan
                     }
                     else if (jDataFeedback["rx4"]["warnings"] != null)
                     {
-                        gsRXWarnings[3] = (string)jDataFeedback["rx4"]["warnings"][0];
+                        gsRXWarnings[3] = (string)jDataFeedback["rx4"]["warnings"].FirstOrDefault() ?? "";
                         CustomSocketRX4Warnings(this, new EventArgs());
                     }
                     else if (jDataFeedback["rx4"]["mute_state"] != null)
@@ -2967,8 +2967,9 @@ namespace WelnoVan
             }
             else
             {
-                // Recreating the timer restarts the schedule at its 1 s delay. The cycle counter
-                // is not reset here, so the next tick continues from the current step.
+                // Recreating the timer restarts the schedule at its 1 s delay, and the cycle
+                // starts again at step 1, so the subscription pass follows at step 2.
+                gnSetupDataCycle = 0;
                 tMainSetup.Dispose();
                 tMainSetup = new CTimer(SetupData, null, 1000, 30000);
             }
