@@ -570,16 +570,15 @@ namespace UserModule_CAM_DATA_CHK_V2
                 // cleared only by CHK_TIME_OUT in the code shown.
                 if (Functions.TestForTrue  ( ( Functions.BoolToInt (GET_STATUS_BUSY  .Value == 0))  ) ) 
                     { 
+                    __context__.SourceCodeLine = 396;
+                    // Set before the pause so that a push arriving during it or DATA_CHK is
+                    // refused.
+                    GET_STATUS_BUSY.Value = (ushort) ( 1 ) ; 
                     __context__.SourceCodeLine = 394;
-                    // The pause runs before S and the busy flag are set, so a second push during
-                    // it still sees the flag at 0 and can start a pass of its own.
                     Functions.Delay (  (int) ( 10 ) ) ; 
                     __context__.SourceCodeLine = 395;
                     // The pass always starts at step 2, which RESEND1 checks for.
                     S = (ushort) ( 2 ) ; 
-                    __context__.SourceCodeLine = 396;
-                    // Set before DATA_CHK so that a push arriving during DATA_CHK is refused.
-                    GET_STATUS_BUSY.Value = (ushort) ( 1 ) ; 
                     __context__.SourceCodeLine = 397;
                     DATA_CHK ( __context__ ) ; 
                     } 

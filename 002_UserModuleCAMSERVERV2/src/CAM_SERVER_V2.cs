@@ -492,10 +492,7 @@ namespace UserModule_CAM_SERVER_V2
                     // This comparison result is discarded, so a "pTS5050" reply has no effect.
                     Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP__DOLLAR__ == "pTS5050" )) ) ; 
                     __context__.SourceCodeLine = 290;
-                    // This test matches "ORI" with no colon, unlike the other value markers.
-                    // Because Remove above runs only when "ORI:" is present, the reply must
-                    // contain that full marker for the digits to line up.
-                    if (Functions.TestForTrue  ( ( Functions.BoolToInt(Functions.Find( "ORI" , TEMP__DOLLAR__ ) > 0))  ) ) 
+                    if (Functions.TestForTrue  ( ( Functions.BoolToInt(Functions.Find( "ORI:" , TEMP__DOLLAR__ ) > 0))  ) ) 
                         { 
                         __context__.SourceCodeLine = 292;
                         // Remove cuts everything up to and including the marker out of

@@ -566,7 +566,7 @@ object I_LEVEL_OnChange_8 ( Object __EventInfo__ )
             __context__.SourceCodeLine = 252;
             // The level part runs only when the level actually changed. Calls triggered by azimuth
             // or elevation skip straight to the position check using the last AUDIO_GR_MIN.
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( _SplusNVRAM.LEVEL != I_LEVEL  .UshortValue ))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( _SplusNVRAM.LEVEL != I_LEVEL  .ShortValue ))  ) ) 
                 {
                 __context__.SourceCodeLine = 254;
                 _SplusNVRAM.LEVEL = (short) ( I_LEVEL  .ShortValue ) ; 

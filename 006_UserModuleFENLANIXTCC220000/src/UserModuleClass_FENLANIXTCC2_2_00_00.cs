@@ -709,12 +709,11 @@ namespace UserModule_FENLANIXTCC2_2_00_00
                     // Waits until the signals are set up, so INIT reads a ready IPADDRESS and the
                     // handlers write to live outputs.
                     WaitForInitializationComplete();
-                    INIT(context);
-
-                    // These defaults are set after INIT returns, so a communicating event raised
-                    // during Init can be overwritten here with 0.
+                    // These defaults are set before INIT, so a communicating event raised during
+                    // Init is not overwritten.
                     GNPROCESSBUFFER = 0;
                     ISCOMMUNICATING.Value = 0;
+                    INIT(context);
                 }
                 catch (Exception ex)
                 {
