@@ -288,92 +288,90 @@ namespace UserModule_CAM_DATA_CHK_V2
             TEMP1__DOLLAR__ = new CrestronString( CrestronStringEncoding.eEncodingASCII, 255, this );
             CAM_TYPE1__DOLLAR__ = new CrestronString( CrestronStringEncoding.eEncodingASCII, 255, this );
             
-            IP = new DigitalInput( 0, this );
-            m_DigitalInputList.Add( 0, IP );
+            IP = new DigitalInput( IP__DigitalInput__, this );
+            m_DigitalInputList.Add( IP__DigitalInput__, IP );
             
-            RS422 = new DigitalInput( 1, this );
-            m_DigitalInputList.Add( 1, RS422 );
+            RS422 = new DigitalInput( RS422__DigitalInput__, this );
+            m_DigitalInputList.Add( RS422__DigitalInput__, RS422 );
             
-            GET_STATUS = new DigitalInput( 2, this );
-            m_DigitalInputList.Add( 2, GET_STATUS );
+            GET_STATUS = new DigitalInput( GET_STATUS__DigitalInput__, this );
+            m_DigitalInputList.Add( GET_STATUS__DigitalInput__, GET_STATUS );
             
-            CAM_STOP_FLG_IN = new DigitalInput( 3, this );
-            m_DigitalInputList.Add( 3, CAM_STOP_FLG_IN );
+            CAM_STOP_FLG_IN = new DigitalInput( CAM_STOP_FLG_IN__DigitalInput__, this );
+            m_DigitalInputList.Add( CAM_STOP_FLG_IN__DigitalInput__, CAM_STOP_FLG_IN );
             
-            R_GAIN_BTN = new DigitalInput( 4, this );
-            m_DigitalInputList.Add( 4, R_GAIN_BTN );
+            R_GAIN_BTN = new DigitalInput( R_GAIN_BTN__DigitalInput__, this );
+            m_DigitalInputList.Add( R_GAIN_BTN__DigitalInput__, R_GAIN_BTN );
             
-            B_GAIN_BTN = new DigitalInput( 5, this );
-            m_DigitalInputList.Add( 5, B_GAIN_BTN );
+            B_GAIN_BTN = new DigitalInput( B_GAIN_BTN__DigitalInput__, this );
+            m_DigitalInputList.Add( B_GAIN_BTN__DigitalInput__, B_GAIN_BTN );
             
-            R_PED_BTN = new DigitalInput( 6, this );
-            m_DigitalInputList.Add( 6, R_PED_BTN );
+            R_PED_BTN = new DigitalInput( R_PED_BTN__DigitalInput__, this );
+            m_DigitalInputList.Add( R_PED_BTN__DigitalInput__, R_PED_BTN );
             
-            B_PED_BTN = new DigitalInput( 7, this );
-            m_DigitalInputList.Add( 7, B_PED_BTN );
+            B_PED_BTN = new DigitalInput( B_PED_BTN__DigitalInput__, this );
+            m_DigitalInputList.Add( B_PED_BTN__DigitalInput__, B_PED_BTN );
             
-            DAY_NIGHT_BTN = new DigitalInput( 8, this );
-            m_DigitalInputList.Add( 8, DAY_NIGHT_BTN );
+            DAY_NIGHT_BTN = new DigitalInput( DAY_NIGHT_BTN__DigitalInput__, this );
+            m_DigitalInputList.Add( DAY_NIGHT_BTN__DigitalInput__, DAY_NIGHT_BTN );
             
-            FOCUS_AUTO_SET = new DigitalOutput( 0, this );
-            m_DigitalOutputList.Add( 0, FOCUS_AUTO_SET );
+            FOCUS_AUTO_SET = new DigitalOutput( FOCUS_AUTO_SET__DigitalOutput__, this );
+            m_DigitalOutputList.Add( FOCUS_AUTO_SET__DigitalOutput__, FOCUS_AUTO_SET );
             
-            BRIGHTNESS_AUTO = new DigitalOutput( 1, this );
-            m_DigitalOutputList.Add( 1, BRIGHTNESS_AUTO );
+            BRIGHTNESS_AUTO = new DigitalOutput( BRIGHTNESS_AUTO__DigitalOutput__, this );
+            m_DigitalOutputList.Add( BRIGHTNESS_AUTO__DigitalOutput__, BRIGHTNESS_AUTO );
             
-            DAY_NIGHT_MODE = new DigitalOutput( 2, this );
-            m_DigitalOutputList.Add( 2, DAY_NIGHT_MODE );
+            DAY_NIGHT_MODE = new DigitalOutput( DAY_NIGHT_MODE__DigitalOutput__, this );
+            m_DigitalOutputList.Add( DAY_NIGHT_MODE__DigitalOutput__, DAY_NIGHT_MODE );
             
-            GET_STATUS_BUSY = new DigitalOutput( 3, this );
-            m_DigitalOutputList.Add( 3, GET_STATUS_BUSY );
+            GET_STATUS_BUSY = new DigitalOutput( GET_STATUS_BUSY__DigitalOutput__, this );
+            m_DigitalOutputList.Add( GET_STATUS_BUSY__DigitalOutput__, GET_STATUS_BUSY );
             
-            // Analog inputs are numbered from 1, while the digital lists are numbered from 0.
-            // Analog output index 6 is not used and DEBUG takes index 7.
-            R_GAIN_DATA_IN = new AnalogInput( 1, this );
-            m_AnalogInputList.Add( 1, R_GAIN_DATA_IN );
+            R_GAIN_DATA_IN = new AnalogInput( R_GAIN_DATA_IN__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( R_GAIN_DATA_IN__AnalogSerialInput__, R_GAIN_DATA_IN );
             
-            B_GAIN_DATA_IN = new AnalogInput( 2, this );
-            m_AnalogInputList.Add( 2, B_GAIN_DATA_IN );
+            B_GAIN_DATA_IN = new AnalogInput( B_GAIN_DATA_IN__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( B_GAIN_DATA_IN__AnalogSerialInput__, B_GAIN_DATA_IN );
             
-            R_PED_DATA_IN = new AnalogInput( 3, this );
-            m_AnalogInputList.Add( 3, R_PED_DATA_IN );
+            R_PED_DATA_IN = new AnalogInput( R_PED_DATA_IN__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( R_PED_DATA_IN__AnalogSerialInput__, R_PED_DATA_IN );
             
-            B_PED_DATA_IN = new AnalogInput( 4, this );
-            m_AnalogInputList.Add( 4, B_PED_DATA_IN );
+            B_PED_DATA_IN = new AnalogInput( B_PED_DATA_IN__AnalogSerialInput__, this );
+            m_AnalogInputList.Add( B_PED_DATA_IN__AnalogSerialInput__, B_PED_DATA_IN );
             
-            BRIGHTNESS_DATA = new AnalogOutput( 1, this );
-            m_AnalogOutputList.Add( 1, BRIGHTNESS_DATA );
+            BRIGHTNESS_DATA = new AnalogOutput( BRIGHTNESS_DATA__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( BRIGHTNESS_DATA__AnalogSerialOutput__, BRIGHTNESS_DATA );
             
-            R_GAIN_DATA = new AnalogOutput( 2, this );
-            m_AnalogOutputList.Add( 2, R_GAIN_DATA );
+            R_GAIN_DATA = new AnalogOutput( R_GAIN_DATA__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( R_GAIN_DATA__AnalogSerialOutput__, R_GAIN_DATA );
             
-            B_GAIN_DATA = new AnalogOutput( 3, this );
-            m_AnalogOutputList.Add( 3, B_GAIN_DATA );
+            B_GAIN_DATA = new AnalogOutput( B_GAIN_DATA__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( B_GAIN_DATA__AnalogSerialOutput__, B_GAIN_DATA );
             
-            R_PED_DATA = new AnalogOutput( 4, this );
-            m_AnalogOutputList.Add( 4, R_PED_DATA );
+            R_PED_DATA = new AnalogOutput( R_PED_DATA__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( R_PED_DATA__AnalogSerialOutput__, R_PED_DATA );
             
-            B_PED_DATA = new AnalogOutput( 5, this );
-            m_AnalogOutputList.Add( 5, B_PED_DATA );
+            B_PED_DATA = new AnalogOutput( B_PED_DATA__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( B_PED_DATA__AnalogSerialOutput__, B_PED_DATA );
             
-            DEBUG = new AnalogOutput( 7, this );
-            m_AnalogOutputList.Add( 7, DEBUG );
+            DEBUG = new AnalogOutput( DEBUG__AnalogSerialOutput__, this );
+            m_AnalogOutputList.Add( DEBUG__AnalogSerialOutput__, DEBUG );
             
             // CAM_TYPE$ (index 5) and CAM_RX$ (index 0) share m_StringInputList, so their keys
             // must stay distinct. The same applies to CAM_TX$ and T$ in the output list.
-            CAM_TYPE__DOLLAR__ = new StringInput( 5, 255, this );
-            m_StringInputList.Add( 5, CAM_TYPE__DOLLAR__ );
+            CAM_TYPE__DOLLAR__ = new StringInput( CAM_TYPE__DOLLAR____AnalogSerialInput__, 255, this );
+            m_StringInputList.Add( CAM_TYPE__DOLLAR____AnalogSerialInput__, CAM_TYPE__DOLLAR__ );
             
-            CAM_TX__DOLLAR__ = new StringOutput( 0, this );
-            m_StringOutputList.Add( 0, CAM_TX__DOLLAR__ );
+            CAM_TX__DOLLAR__ = new StringOutput( CAM_TX__DOLLAR____AnalogSerialOutput__, this );
+            m_StringOutputList.Add( CAM_TX__DOLLAR____AnalogSerialOutput__, CAM_TX__DOLLAR__ );
             
-            T__DOLLAR__ = new StringOutput( 6, this );
-            m_StringOutputList.Add( 6, T__DOLLAR__ );
+            T__DOLLAR__ = new StringOutput( T__DOLLAR____AnalogSerialOutput__, this );
+            m_StringOutputList.Add( T__DOLLAR____AnalogSerialOutput__, T__DOLLAR__ );
             
             // CAM_RX$ is a buffer input of up to 255 characters, so incoming camera data
             // accumulates there instead of being replaced on each change.
-            CAM_RX__DOLLAR__ = new BufferInput( 0, 255, this );
-            m_StringInputList.Add( 0, CAM_RX__DOLLAR__ );
+            CAM_RX__DOLLAR__ = new BufferInput( CAM_RX__DOLLAR____AnalogSerialInput__, 255, this );
+            m_StringInputList.Add( CAM_RX__DOLLAR____AnalogSerialInput__, CAM_RX__DOLLAR__ );
             
             // Every WaitFunction delegate must exist before any handler can call CreateWait with
             // it. For that reason the callbacks are built before the event handlers are
