@@ -104,8 +104,8 @@ namespace WelnoVan
 			// initialised only once per program run.
 			subLANTALIA2.Add (this.gsIPAddress, LANTALIA2Publisher);
 			
-			// The value 4 registered here matches the publisher index read in Subscribe.
-			FenlanixClass.Register(this.gsIPAddress, 4, LANTALIA2Publisher);
+			// The type registered here matches the publisher index read in Subscribe.
+			FenlanixClass.Register(this.gsIPAddress, (int)FenlanixPublishType.Lantalia2, LANTALIA2Publisher);
 			
 			SetSubscriptions ();
 		}
@@ -116,7 +116,7 @@ namespace WelnoVan
 			// threw, so a failed attempt is not retried until Unsubscribe clears it.
 			if (gnSubscribingStatus == 0) {
 				try	{
-					_publisher = FenlanixClass.PublisherList[4];
+					_publisher = FenlanixClass.PublisherList[(int)FenlanixPublishType.Lantalia2];
 					_listener.Subscribe(_publisher);   
 					_listener.Response += new EventHandler<RaiseArgs>(ReceiveDataHandler);
 				}
@@ -477,7 +477,7 @@ namespace WelnoVan
 				if (cmd != null) {
 					// This counts sends since the last reply from this device. The handler resets
 					// it to zero.
-					gnSendDataCounter = (ushort)((int)gnSendDataCounter + 1);
+					gnSendDataCounter++;
 					gsSendBuffer = cmd;
 					LANTALIA2Publisher.RaiseEvent (cmd, gsIPAddress);
 					// From the eleventh unanswered send onward, every send reports not

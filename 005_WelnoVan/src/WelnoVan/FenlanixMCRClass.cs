@@ -315,7 +315,7 @@ namespace WelnoVan
 			// The dictionary is static and shared by all instances. Calling Init a second time
 			// with the same address throws, and subscriptions do not start.
 			subMCR.Add(gsIPAddress, MCRPublisher);
-			FenlanixClass.Register(gsIPAddress, 2, MCRPublisher);
+			FenlanixClass.Register(gsIPAddress, (int)FenlanixPublishType.Mcr, MCRPublisher);
 			// Polling starts from Init. The Listener subscription is separate, so feedback only
 			// arrives after Subscribe is called.
 			SetSubscriptions();
@@ -330,8 +330,8 @@ namespace WelnoVan
             {
                 try
                 {
-                    // The key 2 is the same one Init registers for this address in ModuleList.
-                    _publisher = FenlanixClass.PublisherList[2];
+                    // The key is the same type Init registers for this address in ModuleList.
+                    _publisher = FenlanixClass.PublisherList[(int)FenlanixPublishType.Mcr];
                     _listener.Subscribe(_publisher);
                     _listener.Response += ReceiveDataHandler;
                 }
